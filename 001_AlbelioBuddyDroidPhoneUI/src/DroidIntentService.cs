@@ -6,7 +6,6 @@ using Android.Util;
 using Android.Widget;
 using Albelio.Buddy.Portables.Business.Droid;
 using Albelio.Buddy.Portables.Models.Buddy;
-using Albelio.Buddy.Portables.Models.Pages.Home;
 
 namespace Albelio.Buddy.Droid.Phone.UI
 {

@@ -1,8 +1,5 @@
 using System;
-using Android.Appwidget;
 using Android.Content;
-using Android.Gms.Common;
-using Android.Gms.Location;
 using Android.Gms.Maps;
 using Android.Gms.Maps.Model;
 using Android.OS;

@@ -6,7 +6,6 @@ using Android.Views;
 using Android.Views.InputMethods;
 using Android.Widget;
 using Android.OS;
-using Facebook;
 using Android.Graphics;
 using Android.Provider;
 using Android.Util;
@@ -37,7 +36,7 @@ namespace Albelio.Buddy.Droid.Phone.UI
             // Create your application here
             Window.AddFlags(WindowManagerFlags.Fullscreen);
             
-            SetContentView(Resource.Layout.FrienditCreateActivity);
+            SetContentView(Resource.Layout.FrienditCreate);
 
             captcha = FindViewById<TextView>(Resource.Id.Captcha);
             captcha.Text = "Captcha: " + Common.GetCapcha();

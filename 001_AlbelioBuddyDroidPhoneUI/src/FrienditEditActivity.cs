@@ -6,7 +6,6 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using Android.Hardware;
 using Android.Net;
 using Android.Provider;
 using Android.Views.InputMethods;
@@ -51,10 +50,10 @@ namespace Albelio.Buddy.Droid.Phone.UI
 		{
 			base.OnCreate (bundle);
 			Window.AddFlags (WindowManagerFlags.Fullscreen);
-			SetContentView (Resource.Layout.EditFrienditLayout);
+			SetContentView (Resource.Layout.FrienditCreate);
 			this.Title = "Edit Profile";
 
-			TextView captcha = FindViewById<TextView> (Resource.Id.captcha);
+			TextView captcha = FindViewById<TextView> (Resource.Id.Captcha);
 			// The shown captcha text is passed to IsValidUser on submit, and a new one is drawn
 			// after each failed check.
 			captcha.Text = "Captcha: " + Albelio.Buddy.Portables.Business.Common.GetCapcha ();
@@ -62,66 +61,66 @@ namespace Albelio.Buddy.Droid.Phone.UI
 			// This basically holds the current display dimensions
 			DisplayMetrics dm = Resources.DisplayMetrics;
 			//Get our layout elements
-			ScrollView scrollView = FindViewById<ScrollView> (Resource.Id.scrollView);
+			ScrollView scrollView = FindViewById<ScrollView> (Resource.Id.CreateLoginLayout);
 			//Stop clicking on the empty space from focing the keyboard
 			scrollView.Clickable = false;
 
-			RelativeLayout clickeableArea = FindViewById<RelativeLayout> (Resource.Id.clickeableArea);
+			RelativeLayout clickeableArea = FindViewById<RelativeLayout> (Resource.Id.CreateLoginInsertLayout);
 			//Allows EditText to lose focus
 			clickeableArea.Clickable = true;
 			clickeableArea.Focusable = true;
 			clickeableArea.FocusableInTouchMode = true;
 
-			EditText editTextUserName = FindViewById<EditText> (Resource.Id.editTextUserName);
+			EditText editTextUserName = FindViewById<EditText> (Resource.Id.editTextConfirmEmail);
 			// Username and email are hidden because this screen only edits; the email comes from
 			// the loaded user.
 			editTextUserName.Visibility = ViewStates.Gone;
-			TextView labelUserName = FindViewById<TextView> (Resource.Id.labelUserName);
+			TextView labelUserName = FindViewById<TextView> (Resource.Id.editTextConfirmEmail);
 			labelUserName.Visibility = ViewStates.Gone;
 
 			EditText editTextEmail = FindViewById<EditText> (Resource.Id.editTextEmail);
 			editTextEmail.Visibility = ViewStates.Gone;
-			TextView textViewEmail = FindViewById<TextView> (Resource.Id.textViewEmail);
+			TextView textViewEmail = FindViewById<TextView> (Resource.Id.editTextEmail);
 			textViewEmail.Visibility = ViewStates.Gone;
 
-			EditText editTextPassword = FindViewById<EditText> (Resource.Id.EditTextPassword);
+			EditText editTextPassword = FindViewById<EditText> (Resource.Id.editTextPassword);
 			editTextPassword.FocusChange += delegate(object senderPassword, View.FocusChangeEventArgs argsPassword) {
 				HideKeyboard (editTextPassword);
 				};
-			EditText editTextPasswordConfirm = FindViewById<EditText> (Resource.Id.EditTextPasswordConfirm);
+			EditText editTextPasswordConfirm = FindViewById<EditText> (Resource.Id.editTextPasswordConfirm);
 			editTextPasswordConfirm.FocusChange += delegate(object senderPasswordConfirm, View.FocusChangeEventArgs argsPasswordConfirm) {
 				HideKeyboard (editTextPasswordConfirm);
 				};
-			EditText editTextFirst = FindViewById<EditText> (Resource.Id.EditTextFirst);
+			EditText editTextFirst = FindViewById<EditText> (Resource.Id.editTextFirst);
 			editTextFirst.FocusChange += delegate(object senderFirst, View.FocusChangeEventArgs argsFirst) {
 				HideKeyboard (editTextFirst);
 				};
-			EditText editTextLast = FindViewById<EditText> (Resource.Id.EditTextLast);
+			EditText editTextLast = FindViewById<EditText> (Resource.Id.editTextLast);
 			editTextLast.FocusChange += delegate(object senderLast, View.FocusChangeEventArgs argsLast) {
 				HideKeyboard (editTextLast);
 				};
-			EditText editTextCity = FindViewById<EditText> (Resource.Id.EditTextCity);
+			EditText editTextCity = FindViewById<EditText> (Resource.Id.editTextCity);
 			editTextCity.FocusChange+= delegate(object senderLast, View.FocusChangeEventArgs argsLast) {
 				HideKeyboard (editTextCity);
 				};
-			EditText editTextZip = FindViewById<EditText> (Resource.Id.EditTextZip);
+			EditText editTextZip = FindViewById<EditText> (Resource.Id.editTextZip);
 			editTextZip.FocusChange+= delegate(object senderLast, View.FocusChangeEventArgs argsLast) {
 				HideKeyboard (editTextZip);
 				};
 
-			Spinner spinner = FindViewById<Spinner>(Resource.Id.StateSpinner);
+			Spinner spinner = FindViewById<Spinner>(Resource.Id.spinnerState);
 			spinner.ItemSelected += new EventHandler<AdapterView.ItemSelectedEventArgs>(spinner_ItemSelected);
 			var adapter = ArrayAdapter.CreateFromResource(
-				this.ApplicationContext, Resource.Array.States, Resource.Layout.spinner_layout);
-			adapter.SetDropDownViewResource(Resource.Layout.spinner_dropdown_layout);
+				this.ApplicationContext, Resource.Array.states_array, Android.Resource.Layout.SimpleSpinnerItem);
+			adapter.SetDropDownViewResource(Android.Resource.Layout.SimpleSpinnerDropDownItem);
 			spinner.Adapter = adapter;
 
-			EditText editTextBlurb = FindViewById<EditText> (Resource.Id.EditTextBlurb);
+			EditText editTextBlurb = FindViewById<EditText> (Resource.Id.editTextBlurb);
 			editTextBlurb.FocusChange+= delegate(object sender, View.FocusChangeEventArgs args) {
 				HideKeyboard(editTextBlurb);
 				};
 
-			RadioButton radioButtonFemale = FindViewById<RadioButton>(Resource.Id.FemaleRadioButton);
+			RadioButton radioButtonFemale = FindViewById<RadioButton>(Resource.Id.radioButtonGenderFemale);
 
 			EditText editCaptcha = FindViewById<EditText> (Resource.Id.editCaptcha);
 			editCaptcha.FocusChange += delegate(object senderCaptcha, View.FocusChangeEventArgs argsCaptcha) {
@@ -142,7 +141,7 @@ namespace Albelio.Buddy.Droid.Phone.UI
 
 			recycleBitmapsHolder = new Bitmap[5];
 			photoImageViews = new ImageView[5];
-			photoImageViews [0] = FindViewById<ImageView> (Resource.Id.photo1);
+			photoImageViews [0] = FindViewById<ImageView> (Resource.Id.profilePhoto1);
 
 			photo1Button.Click += delegate {
 				// This replaces the activity's own Intent property, so any read of Intent further
@@ -154,7 +153,7 @@ namespace Albelio.Buddy.Droid.Phone.UI
 				Intent.CreateChooser(Intent, "Select Picture 1"), 1);
 			};
 
-			photoImageViews [1] = FindViewById<ImageView> (Resource.Id.photo2);
+			photoImageViews [1] = FindViewById<ImageView> (Resource.Id.profilePhoto2);
 			photo2Button.Click += delegate {
 				Intent = new Intent();
 				Intent.SetType("image/*");
@@ -162,7 +161,7 @@ namespace Albelio.Buddy.Droid.Phone.UI
 				StartActivityForResult(
 					Intent.CreateChooser(Intent, "Select Picture 2"), 2);
 			};
-			photoImageViews [2] = FindViewById<ImageView> (Resource.Id.photo3);
+			photoImageViews [2] = FindViewById<ImageView> (Resource.Id.profilePhoto3);
 			photo3Button.Click += delegate {
 				Intent = new Intent();
 				Intent.SetType("image/*");
@@ -173,7 +172,7 @@ namespace Albelio.Buddy.Droid.Phone.UI
 				// slots open one at a time.
 				photo4Button.Visibility = ViewStates.Visible;
 			};
-			photoImageViews [3] = FindViewById<ImageView> (Resource.Id.photo4);
+			photoImageViews [3] = FindViewById<ImageView> (Resource.Id.profilePhoto4);
 			photo4Button.Click += delegate {
 				Intent = new Intent();
 				Intent.SetType("image/*");
@@ -182,7 +181,7 @@ namespace Albelio.Buddy.Droid.Phone.UI
 					Intent.CreateChooser(Intent, "Select Picture 4"), 4);
 				photo5Button.Visibility = ViewStates.Visible;
 			};
-			photoImageViews[4] = FindViewById<ImageView>(Resource.Id.photo5);
+			photoImageViews[4] = FindViewById<ImageView>(Resource.Id.profilePhoto5);
 			photo5Button.Click += delegate {
 				Intent = new Intent();
 				Intent.SetType("image/*");
@@ -195,7 +194,7 @@ namespace Albelio.Buddy.Droid.Phone.UI
 			// and its extras are then lost.
 			Guid myWebGuid = Guid.Parse(Intent.Extras.GetString("myWebGuid"));
 
-			Button submitButton = FindViewById<Button>(Resource.Id.buttonSignup);
+			Button submitButton = FindViewById<Button>(Resource.Id.submitButton);
 			submitButton.Text = "Update Profile";
 
 			// The button height is fifteen times the display-based margin; for example, a margin

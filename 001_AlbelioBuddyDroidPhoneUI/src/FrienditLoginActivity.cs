@@ -7,20 +7,19 @@ namespace Albelio.Buddy.Droid.Phone.UI
     using Android.Content;
     using Android.Content.PM;
     using Android.Graphics;
-    using Android.Location;
     using Android.OS;
     using Android.Runtime;
     using Android.Util;
     using Android.Views;
     using Android.Views.InputMethods;
     using Android.Widget;
-    using Android.Animation;
 
     using Albelio.Buddy.Droid.Phone.UI.Categories;
     using Albelio.Buddy.Droid.Phone.UI.Settings;
     using Albelio.Buddy.Portables.Business;
     using Albelio.Buddy.Portables.Business.Droid;
     using Albelio.Buddy.Portables.Models.Buddy;
+    using Resource = Albelio.Buddy.Droid.Phone.Resource;
     
     [Activity(Label = "@string/ApplicationName", Theme = "@android:style/Theme.Holo")]            
     public class FrienditLoginActivity : Activity
@@ -171,7 +170,7 @@ namespace Albelio.Buddy.Droid.Phone.UI
                         AndroidCommon.LoadGPS(this.ApplicationContext, user.WebGuid, user.City, user.State, user.Zip);
                         intentMain.PutExtra("myWebGuid", user.WebGuid.ToString());
                         intentMain.PutExtra("profileWebGuid", Guid.Empty.ToString());
-                        intentMain.PutExtra("profileType", (int)BuddyPhone.LocationType.Global);
+                        intentMain.PutExtra("profileType", (int)Buddy.Droid.Phone.UI.Prospect.ProspectActivity.ProfileTypes.Prospect);
 
                         UserSettings userSettings = await WebAPIContacter.GetUserSettings(user.WebGuid);
 
@@ -183,7 +182,7 @@ namespace Albelio.Buddy.Droid.Phone.UI
                         if(tutorial.LoggedIn == false)
                         {
                             tutorial.LoggedIn = true;
-                            tutorial.LoggedInType = Tutorial.LogInType.FriendIt;
+                            tutorial.LoggedInType = Tutorial.LogInType.Friendit;
 
                             AlertDialog alert = new AlertDialog.Builder(this).Create();
                             alert.SetIcon(AndroidCommon.ResizeAndTint(Resource.Drawable.categories, this, Android.Graphics.Color.White, 64, 64, false));
@@ -193,7 +192,7 @@ namespace Albelio.Buddy.Droid.Phone.UI
                             {                                
                                 Intent intentCategories = new Intent(this.ApplicationContext, typeof(CategoriesActivity));
                                 intentCategories.PutExtra("myWebGuid", user.WebGuid.ToString());
-                                intentCategories.PutExtra("categoryType", (int)Common.MyBusinessType.MyCategory);
+                                intentCategories.PutExtra("categoryType", (int)Category.CategoryType.Category);
                                 intentCategories.PutExtra("parentId", 0);
                                 intentCategories.PutExtra("title", "My Categories");
                                 intentCategories.PutExtra("adFree", false);

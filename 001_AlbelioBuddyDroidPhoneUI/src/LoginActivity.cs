@@ -43,7 +43,7 @@ namespace Albelio.Buddy.Droid.Phone.UI
             this.Window.AddFlags(WindowManagerFlags.Fullscreen);
 
             // Set our view from the "Login" layout resource
-            this.SetContentView(Resource.Layout.Login);
+            this.SetContentView(Resource.Layout.LoginLayout);
 
             DisplayMetrics metrics = this.Resources.DisplayMetrics;
 
@@ -375,7 +375,7 @@ namespace Albelio.Buddy.Droid.Phone.UI
 
                 switch (loginType)
                 {
-                    case Albelio.Buddy.Portables.Business.Common.LoginType.Successful:
+                    case Albelio.Buddy.Portables.Business.Common.LoginType.Success:
 
                         Toast.MakeText(this.ApplicationContext, "Logging in...", ToastLength.Long).Show();
 
@@ -400,7 +400,7 @@ namespace Albelio.Buddy.Droid.Phone.UI
                                 {
                                     Intent frmMyCategories = new Intent(this.ApplicationContext, typeof(Categories.CategoriesActivity));
                                     frmMyCategories.PutExtra("myWebGuid", u.WebGuid.ToString());
-                                    frmMyCategories.PutExtra("categoryType", (int)CategoryType.Browse);
+                                    frmMyCategories.PutExtra("categoryType", (int)Category.CategoryType.Category);
                                     frmMyCategories.PutExtra("parentId", 0);
                                     frmMyCategories.PutExtra("title", "My Categories");
                                     frmMyCategories.PutExtra("adFree", false);
@@ -425,7 +425,7 @@ namespace Albelio.Buddy.Droid.Phone.UI
                         alert2.SetButton("OK", this.ShowLoginButtons);
                         alert2.Show();
                         break;
-                    case Albelio.Buddy.Portables.Business.Common.LoginType.Unsuccessful:
+                    case Albelio.Buddy.Portables.Business.Common.LoginType.Failed:
                         break;
                 }
 
@@ -446,9 +446,9 @@ namespace Albelio.Buddy.Droid.Phone.UI
         {
             Intent frm = new Intent(this.ApplicationContext, typeof(Prospect.ProspectActivity));
             frm.PutExtra("myWebGuid", buddyUser.WebGuid.ToString());
-            // An empty profile guid together with ProfileType.Mine.
+            // An empty profile guid together with ProfileTypes.Prospect.
             frm.PutExtra("profileWebGuid", Guid.Empty.ToString());
-            frm.PutExtra("profileType", (int)ProfileType.Mine);
+            frm.PutExtra("profileType", (int)Prospect.ProspectActivity.ProfileTypes.Prospect);
 
             // ProspectActivity starts only after GetUserSettings completes, and it carries the
             // AdFree flag from those settings.

@@ -70,10 +70,10 @@ namespace Albelio.Buddy.Droid.Phone.UI
 				{
 					var intent = new Intent(activity.ApplicationContext, typeof(ProspectActivity));
 					intent.PutExtra("myWebGuid", myWebGuid.ToString());
-					// An empty profile guid together with EditMyProspect opens the user's own
+					// An empty profile guid together with ProfileTypes.Mine opens the user's own
 					// profile for editing.
 					intent.PutExtra("profileWebGuid", Guid.Empty.ToString());
-					intent.PutExtra("profileType", (int)ProspectActivity.EditMode.EditMyProspect);
+					intent.PutExtra("profileType", (int)ProspectActivity.ProfileTypes.Mine);
 
 					activity.StartActivity(intent);
 				};
@@ -87,8 +87,8 @@ namespace Albelio.Buddy.Droid.Phone.UI
 					// send the user to the searching categories
 					var intent = new Intent(activity.ApplicationContext, typeof(SearchingCategoriesActivity));
 					intent.PutExtra("myWebGuid", myWebGuid.ToString());
-					intent.PutExtra("categoryType", (int)SearchingCategoriesActivity.PickerType.Main);
-					// parentId 0 together with PickerType.Main starts search at the top category
+					intent.PutExtra("categoryType", (int)Category.CategoryType.Category);
+					// parentId 0 together with CategoryType.Category starts search at the top category
 					// level.
 					intent.PutExtra("parentId", 0);
 					intent.PutExtra("title", "Search For Categories");

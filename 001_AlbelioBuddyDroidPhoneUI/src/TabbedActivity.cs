@@ -15,8 +15,6 @@ using Android.Gms.Ads;
 using Albelio.Buddy.Portables.Business.Droid;
 using Android.Graphics;
 using Albelio.Buddy.Portables.Models.Buddy;
-using Android.Media;
-using Android.Views.Animations;
 
 namespace Albelio.Buddy.Droid.Phone.UI
 {
@@ -141,7 +139,7 @@ namespace Albelio.Buddy.Droid.Phone.UI
             bQueue.Click += (e, o) => StartActivity(new Intent(ApplicationContext, typeof(Prospect.ProspectActivity))
                 .PutExtra("myWebGuid", "B75E44E5-B626-4734-A2CA-0B43BF25BF65")
                           .PutExtra("profileWebGuid", "B75E44E5-B626-4734-A2CA-0B43BF25BF65")
-                          .PutExtra("profileType", (int)NavigationBarCommon.ProfileType.Member));
+                          .PutExtra("profileType", (int)Prospect.ProspectActivity.ProfileTypes.Mine));
 
             var bSettings = FindViewById<ImageButton>(Resource.Id.btnSettings);
             bSettings.SetImageDrawable(AndroidCommon.ResizeAndTint(Resource.Drawable.bSettings, ApplicationContext, Color.Gray, buttonWidthHeight, buttonWidthHeight, false));

@@ -19,7 +19,7 @@ namespace Albelio.Buddy.Portables.Business.Droid
         private static HttpClient GetHttpClient()
         {
             var client = new HttpClient { Timeout = TimeSpan.FromMinutes(2) };
-            client.BaseAddress = new Uri("http://webapi.example/");
+            client.BaseAddress = new Uri(Environment.GetEnvironmentVariable("BUDDY_WEBAPI_URL") ?? "http://webapi.example/");
             client.DefaultRequestHeaders.Accept.Clear();
             client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
             return client;

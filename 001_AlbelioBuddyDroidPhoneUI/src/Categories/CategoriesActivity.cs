@@ -1,18 +1,16 @@
 using System;
 using System.Collections.Generic;
 using Android.App;
-using Android.Appwidget;
 using Android.Content;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
-using Albelio.Buddy.Droid.Phone.UI.NavigationBar;
 using Albelio.Buddy.Portables.Business.Droid;
 using Albelio.Buddy.Portables.Models.Buddy;
 
 namespace Albelio.Buddy.Droid.Phone.UI.Categories
 {
-    //This is a common UI for Skills, Interests and Looking For
+    //This is a common UI for every category level
     [Activity(Label = "CategoriesActivity", Theme = "@android:style/Theme.NoTitleBar")]
     public class CategoriesActivity : Activity
     {
@@ -148,13 +146,13 @@ namespace Albelio.Buddy.Droid.Phone.UI.Categories
                 alert.SetButton2("OK", async delegate
                 {
                     // This call is not awaited, so the search screen can open before the delete
-                    // has finished on the server. It always clears the Skill type, whatever
+                    // has finished on the server. It always clears the top-level type, whatever
                     // categoryType this screen shows.
-                    WebAPIContacter.DeleteCategories(myWebGuid, Category.CategoryType.Skill);
+                    WebAPIContacter.DeleteCategories(myWebGuid, Category.CategoryType.Category);
                     //We need to send them back to the findsy screen with categories to search for
                     var intentAsk = new Intent(ApplicationContext, typeof(SearchingCategoriesActivity));
                     intentAsk.PutExtra("myWebGuid", myWebGuid.ToString());
-                    intentAsk.PutExtra("categoryType", (int)(Category.CategoryType.Skill));
+                    intentAsk.PutExtra("categoryType", (int)(Category.CategoryType.Category));
                     intentAsk.PutExtra("parentId", 0);
                     intentAsk.PutExtra("title", "Search For Categories");
                     intentAsk.PutExtra("adFree", adFree);
@@ -224,20 +222,20 @@ namespace Albelio.Buddy.Droid.Phone.UI.Categories
                 intent.PutExtra("parentId", tappedCategory.Id);
                 intent.PutExtra("title", tappedCategory.Name);
                 intent.PutExtra("adFree", adFree);
-                // A child screen gets the next type along: Skill, then Interest, WantToMeet,
-                // LookingFor. A LookingFor parent adds no type, so the child reads the default 0.
+                // A child screen gets the next type along: Category, then SubCategory, SubSubCategory,
+                // SubSubSubCategory. A SubSubSubCategory parent adds no type, so the child reads the default 0.
                 switch (categoryType)
                 {
-                    case Category.CategoryType.Skill:
-                        intent.PutExtra("categoryType", (int)Category.CategoryType.Interest);
+                    case Category.CategoryType.Category:
+                        intent.PutExtra("categoryType", (int)Category.CategoryType.SubCategory);
                         break;
-                    case Category.CategoryType.Interest:
-                        intent.PutExtra("categoryType", (int)Category.CategoryType.WantToMeet);
+                    case Category.CategoryType.SubCategory:
+                        intent.PutExtra("categoryType", (int)Category.CategoryType.SubSubCategory);
                         break;
-                    case Category.CategoryType.WantToMeet:
-                        intent.PutExtra("categoryType", (int)Category.CategoryType.LookingFor);
+                    case Category.CategoryType.SubSubCategory:
+                        intent.PutExtra("categoryType", (int)Category.CategoryType.SubSubSubCategory);
                         break;
-                    case Category.CategoryType.LookingFor:
+                    case Category.CategoryType.SubSubSubCategory:
                         break;
                 }
                 StartActivity(intent);
@@ -246,7 +244,7 @@ namespace Albelio.Buddy.Droid.Phone.UI.Categories
             {
                 // The model is toggled first and the box then mirrors it, so the view and the data
                 // stay in step even for recycled rows.
-                CheckBox checkBox = e.View.FindViewById<CheckBox>(Resource.Id.checkBoxCategory);
+                CheckBox checkBox = e.View.FindViewById<CheckBox>(Resource.Id.categoryItemCheckBox);
                 tappedCategory.IsChecked = !tappedCategory.IsChecked;
                 checkBox.Checked = tappedCategory.IsChecked;
                 adapter.OnCheckedCategory(tappedCategory, EventArgs.Empty);

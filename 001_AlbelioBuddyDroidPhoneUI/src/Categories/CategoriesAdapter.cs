@@ -1,7 +1,6 @@
 using Android.Content;
 using Android.Views;
 using Android.Widget;
-using Albelio.Buddy.Portables.Completion;
 using Albelio.Buddy.Portables.Models.Buddy;
 using System;
 using System.Collections.Generic;
@@ -60,9 +59,9 @@ namespace Albelio.Buddy.Droid.Phone.UI.Categories
                 if (view == null)
                 {
                     LayoutInflater inflater = (LayoutInflater)context.GetSystemService(Context.LayoutInflaterService);
-                    view = inflater.Inflate(Resource.Layout.category_item, null);
-                    holder.NameTextView = view.FindViewById<TextView>(Resource.Id.name_cateogry);
-                    holder.CategoryCheckBox = view.FindViewById<CheckBox>(Resource.Id.cateogry_checkbox);
+                    view = inflater.Inflate(Resource.Layout.CategoryItemLayout, null);
+                    holder.NameTextView = view.FindViewById<TextView>(Resource.Id.categoryItemTextView);
+                    holder.CategoryCheckBox = view.FindViewById<CheckBox>(Resource.Id.categoryItemCheckBox);
                     view.Tag = holder;
                     // Attached only once per inflated row, so it reads holder.Category at click
                     // time and acts on whichever category the recycled row shows now.

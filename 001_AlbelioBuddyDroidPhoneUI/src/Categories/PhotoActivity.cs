@@ -36,7 +36,7 @@ namespace Albelio.Buddy.Droid.Phone.UI.Categories
 
 			Window.AddFlags(WindowManagerFlags.Fullscreen);
 
-			SetContentView (Resource.Layout.PhotoScreen);
+			SetContentView (Resource.Layout.PhotoLayout);
 			myWebGuid = new Guid (Intent.Extras.GetString ("myWebGuid"));
 			photoNumber = Intent.Extras.GetInt ("photoNumber");
             adFree = Intent.Extras.GetBoolean("adFree", false);
@@ -184,7 +184,7 @@ namespace Albelio.Buddy.Droid.Phone.UI.Categories
 					var newIntent = new Intent(ApplicationContext, typeof(ProspectActivity));
 					newIntent.PutExtra("myWebGuid", myWebGuid.ToString());
 					newIntent.PutExtra("profileWebGuid", myWebGuid.ToString());
-					newIntent.PutExtra("profileType", (int)FindProfile.ProfileType.User);
+					newIntent.PutExtra("profileType", (int)ProspectActivity.ProfileTypes.Mine);
 					StartActivity(newIntent);
 				});
 				builder.SetButton2("Cancel", (sender, args) =>

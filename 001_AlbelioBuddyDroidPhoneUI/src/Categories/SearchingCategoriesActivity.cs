@@ -20,7 +20,6 @@ using static Albelio.Buddy.Portables.Models.Buddy.Category;
 using static Albelio.Buddy.Portables.Business.Droid.AndroidCommon;
 using static Albelio.Buddy.Portables.Business.Droid.WebAPIContacter;
 using Android.Views.InputMethods;
-using Java.Lang.Reflect;
 
 
 namespace Albelio.Buddy.Droid.Phone.UI.Categories
@@ -394,7 +393,7 @@ namespace Albelio.Buddy.Droid.Phone.UI.Categories
             {
                 // A leaf is toggled on the item and on the visible checkbox together, and then
                 // sent through the same path as a direct checkbox tap, so it gets queued.
-                var checkbox = e.View.FindViewById<CheckBox>(Resource.Id.cbCategorySelection);
+                var checkbox = e.View.FindViewById<CheckBox>(Resource.Id.categoryItemCheckBox);
                 item.IsChecked = !item.IsChecked;
                 checkbox.Checked = item.IsChecked;
 

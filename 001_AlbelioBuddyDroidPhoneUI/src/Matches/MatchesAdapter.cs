@@ -83,7 +83,7 @@ namespace Albelio.Buddy.Droid.Phone.UI.Matches
 
             if (convertView == null)
             {
-                convertView = ((LayoutInflater)context.GetSystemService(Context.LayoutInflaterService)).Inflate(Resource.Layout.matches_list_item, null);
+                convertView = ((LayoutInflater)context.GetSystemService(Context.LayoutInflaterService)).Inflate(Resource.Layout.MatchesItemLayout, null);
 
                 holder.PhotoImageView    = convertView.FindViewById<ImageView>(Resource.Id.matches_list_item_iv_photo);
                 holder.NameTextView      = convertView.FindViewById<TextView>(Resource.Id.matches_list_item_tv_name);

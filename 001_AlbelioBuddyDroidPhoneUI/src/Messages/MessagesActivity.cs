@@ -65,7 +65,7 @@ namespace Albelio.Buddy.Droid.Phone.UI.Messages
 			base.OnCreate(bundle);
 
 			this.Window.AddFlags(WindowManagerFlags.Fullscreen);
-			this.SetContentView(Resource.Layout.messages);
+			this.SetContentView(Resource.Layout.MessagesLayout);
 
 			// Both guid extras are required; if either is absent or not a guid, Guid.Parse throws
 			// and the activity fails to start.

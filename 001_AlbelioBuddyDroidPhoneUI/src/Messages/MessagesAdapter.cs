@@ -4,12 +4,8 @@ using Android.Widget;
 using Android.Views;
 using Android.Content;
 using Android.Graphics;
-using Android.Text.Util;
 
-using Albelio.Buddy.Portables.Data;
 using Albelio.Buddy.Portables.Models.Buddy;
-using Albelio.Buddy.Portables.Views;
-using Albelio.Buddy.Portables.I18n;
 
 namespace Albelio.Buddy.Droid.Phone.UI.Messages
 {
@@ -68,7 +64,7 @@ namespace Albelio.Buddy.Droid.Phone.UI.Messages
             View row = convertView;
             if ( row == null )
             {
-                row = ( (LayoutInflater)context.GetSystemService( Context.LayoutInflaterService ) ).Inflate( Resource.Layout.Message, null );
+                row = ( (LayoutInflater)context.GetSystemService( Context.LayoutInflaterService ) ).Inflate( Resource.Layout.MessageItemLayout, null );
             }
 
             Message currMsg = data[position];

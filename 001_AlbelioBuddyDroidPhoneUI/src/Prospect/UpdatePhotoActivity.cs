@@ -9,15 +9,12 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using Albelio.Buddy.Droid.Phone.Properties;
 using Albelio.Buddy.Portables.Business.Droid;
-using Albelio.Buddy.Portables.Interfaces;
 using Albelio.Buddy.Portables.Models.Buddy;
 using Xamarin.Facebook;
 using Xamarin.Facebook.Model;
 using Org.Json;
 using Android.Gms.Ads;
-using Albelio.Buddy.Droid.Phone.UI.More;
 using Albelio.Buddy.Droid.Phone.UI.Settings;
 
 namespace Albelio.Buddy.Droid.Phone.UI.Prospect
@@ -49,7 +46,7 @@ namespace Albelio.Buddy.Droid.Phone.UI.Prospect
             base.OnCreate(bundle);
             
             this.Window.AddFlags(WindowManagerFlags.Fullscreen);
-            SetContentView(Resource.Layout.UpdatePhoto);
+            SetContentView(Resource.Layout.UpdatePhotosGridView);
 
             // The launching intent must carry "myWebGuid" as a Guid string. Guid.Parse throws on a
             // missing or malformed value.
@@ -151,7 +148,7 @@ namespace Albelio.Buddy.Droid.Phone.UI.Prospect
 
                                                      intent.PutExtra("myWebGuid", this.myWebGuid.ToString());
                                                      intent.PutExtra("profileWebGuid", this.myWebGuid.ToString());
-                                                     intent.PutExtra("profileType", (int)PersonType.Me);
+                                                     intent.PutExtra("profileType", (int)ProspectActivity.ProfileTypes.Mine);
 
                                                      this.StartActivity(intent);
                                                  });

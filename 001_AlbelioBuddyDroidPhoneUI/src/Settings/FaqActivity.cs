@@ -6,7 +6,6 @@ using Android.Widget;
 using Android.OS;
 using Android.Gms.Ads;
 using Android.Webkit;
-using Albelio.Buddy.Droid.Phone.UI.More;
 
 namespace Albelio.Buddy.Droid.Phone.UI.Settings
 {
@@ -25,7 +24,7 @@ namespace Albelio.Buddy.Droid.Phone.UI.Settings
             base.OnCreate(bundle);
             
             this.Window.AddFlags(WindowManagerFlags.Fullscreen);
-            SetContentView(Resource.Layout.Faq);
+            SetContentView(Resource.Layout.WebViewLayout);
 
             // The launching intent must carry "myWebGuid" as a Guid string. Guid.Parse throws
             // otherwise.
@@ -57,7 +56,7 @@ namespace Albelio.Buddy.Droid.Phone.UI.Settings
             NavigationBarCommon.LoadNavigationBar(this, myWebGuid, this.adFree, out navigationBarHeight);
 
             // The layout must contain a WebView with the id faqBrowser.
-            WebView browser = this.FindViewById<WebView>(Resource.Id.faqBrowser);
+            WebView browser = this.FindViewById<WebView>(Resource.Id.webview);
 
             browser.Settings.JavaScriptEnabled = true;
 

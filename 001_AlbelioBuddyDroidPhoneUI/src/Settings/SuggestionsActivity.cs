@@ -38,7 +38,7 @@ namespace Albelio.Buddy.Droid.Phone.UI.Settings
 			base.OnCreate (bundle);
 
 	        //Activity layout
-			SetContentView(Resource.Layout.Suggestions);
+			SetContentView(Resource.Layout.WebViewLayout);
 
             //Disable the title so we can fill the screen quite nicely.
             Window.AddFlags(WindowManagerFlags.Fullscreen);
@@ -55,12 +55,12 @@ namespace Albelio.Buddy.Droid.Phone.UI.Settings
 	        {
                 bannerad = AdMobWrapper.ConstructStandardBanner(this, AdSize.SmartBanner, "YOUR_ADMOB_AD_UNIT_ID");
                 AdMobWrapper.CustomBuild(bannerad);
-                LinearLayout layout = FindViewById<LinearLayout>(Resource.Id.bannerLayout);
+                LinearLayout layout = FindViewById<LinearLayout>(Resource.Id.adsParent);
                 layout.AddView(bannerad);
 	        }
             /****END NO ADS!*****/
 
-			TextView head = FindViewById<TextView> (Resource.Id.pageTitle);
+			TextView head = FindViewById<TextView> (Resource.Id.titleTextView);
 			
 			head.Text = "Suggestions";
 
@@ -70,7 +70,7 @@ namespace Albelio.Buddy.Droid.Phone.UI.Settings
             // banner above.
             NavigationBarCommon.LoadNavigationBar(this, myWebGuid, adFree, out cornerColor);
 			
-			var webView = FindViewById<WebView> (Resource.Id.webView);
+			var webView = FindViewById<WebView> (Resource.Id.webview);
 						
 			// The suggestions page needs script to run; without this the WebView shows it with
 			// JavaScript off.

@@ -868,6 +868,18 @@ namespace Albelio.Buddy.Droid.Phone
 		
 		public partial class Drawable
 		{
+			// aapt resource value: 0x7f0200d9
+			public const int aaAppHelpBlue = 2130837721;
+			
+			// aapt resource value: 0x7f0200da
+			public const int aaFacebook = 2130837722;
+			
+			// aapt resource value: 0x7f0200db
+			public const int aaHelpBlue = 2130837723;
+			
+			// aapt resource value: 0x7f0200dc
+			public const int aaLauncher = 2130837724;
+			
 			// aapt resource value: 0x7f020000
 			public const int abc_ab_bottom_solid_dark_holo = 2130837504;
 			
@@ -1129,17 +1141,47 @@ namespace Albelio.Buddy.Droid.Phone
 			// aapt resource value: 0x7f020056
 			public const int abc_textfield_searchview_right_holo_light = 2130837590;
 			
+			// aapt resource value: 0x7f0200dd
+			public const int Ad1 = 2130837725;
+			
 			// aapt resource value: 0x7f020057
 			public const int add = 2130837591;
+			
+			// aapt resource value: 0x7f0200de
+			public const int addfriend = 2130837726;
 			
 			// aapt resource value: 0x7f020058
 			public const int address17 = 2130837592;
 			
+			// aapt resource value: 0x7f0200df
+			public const int bActivityBackButton = 2130837727;
+			
+			// aapt resource value: 0x7f0200e0
+			public const int bCommission = 2130837728;
+			
+			// aapt resource value: 0x7f0200e1
+			public const int blackprofiledark = 2130837729;
+			
 			// aapt resource value: 0x7f020059
 			public const int BlankUser = 2130837593;
 			
+			// aapt resource value: 0x7f0200e2
+			public const int bLocation = 2130837730;
+			
+			// aapt resource value: 0x7f0200e3
+			public const int bMail = 2130837731;
+			
+			// aapt resource value: 0x7f0200e4
+			public const int bMore = 2130837732;
+			
 			// aapt resource value: 0x7f02005a
 			public const int book135 = 2130837594;
+			
+			// aapt resource value: 0x7f0200e5
+			public const int bPayFare = 2130837733;
+			
+			// aapt resource value: 0x7f0200e6
+			public const int bSettings = 2130837734;
 			
 			// aapt resource value: 0x7f02005b
 			public const int buttonBlue = 2130837595;
@@ -1165,6 +1207,15 @@ namespace Albelio.Buddy.Droid.Phone
 			// aapt resource value: 0x7f020062
 			public const int buttonYellow = 2130837602;
 			
+			// aapt resource value: 0x7f0200e7
+			public const int cancelIcon = 2130837735;
+			
+			// aapt resource value: 0x7f0200e8
+			public const int categories = 2130837736;
+			
+			// aapt resource value: 0x7f0200e9
+			public const int chat = 2130837737;
+			
 			// aapt resource value: 0x7f020063
 			public const int chatGreen = 2130837603;
 			
@@ -1173,6 +1224,9 @@ namespace Albelio.Buddy.Droid.Phone
 			
 			// aapt resource value: 0x7f020065
 			public const int checkBoxLightGrey = 2130837605;
+			
+			// aapt resource value: 0x7f0200ea
+			public const int clear = 2130837738;
 			
 			// aapt resource value: 0x7f020066
 			public const int close19 = 2130837606;
@@ -1378,6 +1432,9 @@ namespace Albelio.Buddy.Droid.Phone
 			// aapt resource value: 0x7f0200a8
 			public const int editTextLightGrey = 2130837672;
 			
+			// aapt resource value: 0x7f0200eb
+			public const int facebook = 2130837739;
+			
 			// aapt resource value: 0x7f0200a9
 			public const int Facebook24 = 2130837673;
 			
@@ -1390,8 +1447,29 @@ namespace Albelio.Buddy.Droid.Phone
 			// aapt resource value: 0x7f0200ac
 			public const int frienditlogo24 = 2130837676;
 			
+			// aapt resource value: 0x7f0200ec
+			public const int gallery = 2130837740;
+			
+			// aapt resource value: 0x7f0200ed
+			public const int gear = 2130837741;
+			
+			// aapt resource value: 0x7f0200ee
+			public const int gif1028 = 2130837742;
+			
+			// aapt resource value: 0x7f0200ef
+			public const int gif1053 = 2130837743;
+			
 			// aapt resource value: 0x7f0200ad
 			public const int hand32 = 2130837677;
+			
+			// aapt resource value: 0x7f0200f0
+			public const int help = 2130837744;
+			
+			// aapt resource value: 0x7f0200f1
+			public const int ic_action_location_found = 2130837745;
+			
+			// aapt resource value: 0x7f0200f2
+			public const int ic_menu_chat_dark = 2130837746;
 			
 			// aapt resource value: 0x7f0200ae
 			public const int ic_plusone_medium_off_client = 2130837678;
@@ -1405,6 +1483,12 @@ namespace Albelio.Buddy.Droid.Phone
 			// aapt resource value: 0x7f0200b1
 			public const int ic_plusone_tall_off_client = 2130837681;
 			
+			// aapt resource value: 0x7f0200f3
+			public const int Icon = 2130837747;
+			
+			// aapt resource value: 0x7f0200f4
+			public const int info = 2130837748;
+			
 			// aapt resource value: 0x7f0200b2
 			public const int international3 = 2130837682;
 			
@@ -1414,8 +1498,14 @@ namespace Albelio.Buddy.Droid.Phone
 			// aapt resource value: 0x7f0200b4
 			public const int logo2_120 = 2130837684;
 			
+			// aapt resource value: 0x7f0200f5
+			public const int logoBack = 2130837749;
+			
 			// aapt resource value: 0x7f0200b5
 			public const int magnifyingglass29 = 2130837685;
+			
+			// aapt resource value: 0x7f0200f6
+			public const int matches_plain = 2130837750;
 			
 			// aapt resource value: 0x7f0200b6
 			public const int mr_ic_audio_vol = 2130837686;
@@ -1468,6 +1558,12 @@ namespace Albelio.Buddy.Droid.Phone
 			// aapt resource value: 0x7f0200c6
 			public const int mr_ic_media_route_on_holo_light = 2130837702;
 			
+			// aapt resource value: 0x7f0200f7
+			public const int msgBubbleLeft = 2130837751;
+			
+			// aapt resource value: 0x7f0200f8
+			public const int msgBubbleRight = 2130837752;
+			
 			// aapt resource value: 0x7f0200c7
 			public const int no = 2130837703;
 			
@@ -1489,8 +1585,14 @@ namespace Albelio.Buddy.Droid.Phone
 			// aapt resource value: 0x7f0200cd
 			public const int powerw43 = 2130837709;
 			
+			// aapt resource value: 0x7f0200f9
+			public const int profile = 2130837753;
+			
 			// aapt resource value: 0x7f0200ce
 			public const int questionw34 = 2130837710;
+			
+			// aapt resource value: 0x7f0200fa
+			public const int redquestionmark = 2130837754;
 			
 			// aapt resource value: 0x7f0200cf
 			public const int refresh62 = 2130837711;
@@ -1513,11 +1615,20 @@ namespace Albelio.Buddy.Droid.Phone
 			// aapt resource value: 0x7f0200d5
 			public const int squares36 = 2130837717;
 			
+			// aapt resource value: 0x7f0200fb
+			public const int starIconWhite = 2130837755;
+			
 			// aapt resource value: 0x7f0200d6
 			public const int switchw19 = 2130837718;
 			
 			// aapt resource value: 0x7f0200d7
 			public const int thickw10 = 2130837719;
+			
+			// aapt resource value: 0x7f0200fc
+			public const int trashCanIcon = 2130837756;
+			
+			// aapt resource value: 0x7f0200fd
+			public const int updatephoto = 2130837757;
 			
 			static Drawable()
 			{
@@ -1567,17 +1678,65 @@ namespace Albelio.Buddy.Droid.Phone
 			// aapt resource value: 0x7f0b0039
 			public const int activity_chooser_view_content = 2131427385;
 			
+			// aapt resource value: 0x7f0b00e6
+			public const int activity_friendit_login = 2131427558;
+			
+			// aapt resource value: 0x7f0b00e7
+			public const int adLayout = 2131427559;
+			
+			// aapt resource value: 0x7f0b00e8
+			public const int adsParent = 2131427560;
+			
 			// aapt resource value: 0x7f0b000f
 			public const int always = 2131427343;
 			
 			// aapt resource value: 0x7f0b00b2
 			public const int backgroundImageView = 2131427506;
 			
+			// aapt resource value: 0x7f0b00e9
+			public const int bannerAdView = 2131427561;
+			
+			// aapt resource value: 0x7f0b00ea
+			public const int bannerContainer = 2131427562;
+			
+			// aapt resource value: 0x7f0b00eb
+			public const int bannerLayout = 2131427563;
+			
+			// aapt resource value: 0x7f0b00ec
+			public const int bannerSpot = 2131427564;
+			
 			// aapt resource value: 0x7f0b0016
 			public const int beginning = 2131427350;
 			
 			// aapt resource value: 0x7f0b0026
 			public const int book_now = 2131427366;
+			
+			// aapt resource value: 0x7f0b00ed
+			public const int btnBack = 2131427565;
+			
+			// aapt resource value: 0x7f0b00ee
+			public const int btnCancelCategoryActivity = 2131427566;
+			
+			// aapt resource value: 0x7f0b00ef
+			public const int btnCommission = 2131427567;
+			
+			// aapt resource value: 0x7f0b00f0
+			public const int btnCurrentFarePayout = 2131427568;
+			
+			// aapt resource value: 0x7f0b00f1
+			public const int btnMessages = 2131427569;
+			
+			// aapt resource value: 0x7f0b00f2
+			public const int btnMore = 2131427570;
+			
+			// aapt resource value: 0x7f0b00f3
+			public const int btnPayfare = 2131427571;
+			
+			// aapt resource value: 0x7f0b00f4
+			public const int btnQueue = 2131427572;
+			
+			// aapt resource value: 0x7f0b00f5
+			public const int btnSettings = 2131427573;
 			
 			// aapt resource value: 0x7f0b00a9
 			public const int buttonCreate = 2131427497;
@@ -1645,11 +1804,17 @@ namespace Albelio.Buddy.Droid.Phone
 			// aapt resource value: 0x7f0b0028
 			public const int buy_with_google = 2131427368;
 			
+			// aapt resource value: 0x7f0b00f6
+			public const int Captcha = 2131427574;
+			
 			// aapt resource value: 0x7f0b0068
 			public const int categoryItemCheckBox = 2131427432;
 			
 			// aapt resource value: 0x7f0b0069
 			public const int categoryItemTextView = 2131427433;
+			
+			// aapt resource value: 0x7f0b00f7
+			public const int categoryListView = 2131427575;
 			
 			// aapt resource value: 0x7f0b00db
 			public const int checkBoxAutoAdd = 2131427547;
@@ -1741,11 +1906,29 @@ namespace Albelio.Buddy.Droid.Phone
 			// aapt resource value: 0x7f0b0082
 			public const int com_facebook_usersettingsfragment_profile_name = 2131427458;
 			
+			// aapt resource value: 0x7f0b00f8
+			public const int conversationListView = 2131427576;
+			
+			// aapt resource value: 0x7f0b00f9
+			public const int CreateButton = 2131427577;
+			
+			// aapt resource value: 0x7f0b00fa
+			public const int CreateLoginInsertLayout = 2131427578;
+			
+			// aapt resource value: 0x7f0b00fb
+			public const int CreateLoginLayout = 2131427579;
+			
+			// aapt resource value: 0x7f0b00fc
+			public const int custom_navigationbar_label = 2131427580;
+			
 			// aapt resource value: 0x7f0b0097
 			public const int dateDisplay = 2131427479;
 			
 			// aapt resource value: 0x7f0b003c
 			public const int default_activity_button = 2131427388;
+			
+			// aapt resource value: 0x7f0b00fd
+			public const int deleteButton = 2131427581;
 			
 			// aapt resource value: 0x7f0b0014
 			public const int dialog = 2131427348;
@@ -1758,6 +1941,9 @@ namespace Albelio.Buddy.Droid.Phone
 			
 			// aapt resource value: 0x7f0b0044
 			public const int edit_query = 2131427396;
+			
+			// aapt resource value: 0x7f0b00fe
+			public const int editCaptcha = 2131427582;
 			
 			// aapt resource value: 0x7f0b005d
 			public const int editTextAgeFrom = 2131427421;
@@ -1780,6 +1966,9 @@ namespace Albelio.Buddy.Droid.Phone
 			// aapt resource value: 0x7f0b0088
 			public const int editTextConfirmEmail = 2131427464;
 			
+			// aapt resource value: 0x7f0b00ff
+			public const int editTextEmail = 2131427583;
+			
 			// aapt resource value: 0x7f0b0061
 			public const int editTextFirst = 2131427425;
 			
@@ -1798,8 +1987,14 @@ namespace Albelio.Buddy.Droid.Phone
 			// aapt resource value: 0x7f0b0089
 			public const int editTextPassword = 2131427465;
 			
+			// aapt resource value: 0x7f0b0100
+			public const int editTextPasswordConfirm = 2131427584;
+			
 			// aapt resource value: 0x7f0b0090
 			public const int editTextZip = 2131427472;
+			
+			// aapt resource value: 0x7f0b0101
+			public const int EmailEditText = 2131427585;
 			
 			// aapt resource value: 0x7f0b0017
 			public const int end = 2131427351;
@@ -1810,14 +2005,47 @@ namespace Albelio.Buddy.Droid.Phone
 			// aapt resource value: 0x7f0b0040
 			public const int expanded_menu = 2131427392;
 			
+			// aapt resource value: 0x7f0b0102
+			public const int facebookBtn = 2131427586;
+			
+			// aapt resource value: 0x7f0b0103
+			public const int FacebookButton = 2131427587;
+			
+			// aapt resource value: 0x7f0b0104
+			public const int fareLeftButton = 2131427588;
+			
+			// aapt resource value: 0x7f0b0105
+			public const int fl_map = 2131427589;
+			
+			// aapt resource value: 0x7f0b0106
+			public const int ForgotPasswordButton = 2131427590;
+			
 			// aapt resource value: 0x7f0b00d6
 			public const int frameLayoutProspectMap = 2131427542;
+			
+			// aapt resource value: 0x7f0b0107
+			public const int frienditBtn = 2131427591;
 			
 			// aapt resource value: 0x7f0b00b3
 			public const int frienditImageView = 2131427507;
 			
+			// aapt resource value: 0x7f0b0108
+			public const int GalleryButton = 2131427592;
+			
+			// aapt resource value: 0x7f0b0109
+			public const int Gps = 2131427593;
+			
 			// aapt resource value: 0x7f0b002a
 			public const int grayscale = 2131427370;
+			
+			// aapt resource value: 0x7f0b010a
+			public const int gridview = 2131427594;
+			
+			// aapt resource value: 0x7f0b010b
+			public const int HeaderText = 2131427595;
+			
+			// aapt resource value: 0x7f0b010c
+			public const int headerText = 2131427596;
 			
 			// aapt resource value: 0x7f0b001d
 			public const int holo_dark = 2131427357;
@@ -1833,6 +2061,9 @@ namespace Albelio.Buddy.Droid.Phone
 			
 			// aapt resource value: 0x7f0b001a
 			public const int hybrid = 2131427354;
+			
+			// aapt resource value: 0x7f0b010d
+			public const int ibClearCategories = 2131427597;
 			
 			// aapt resource value: 0x7f0b003e
 			public const int icon = 2131427390;
@@ -1875,6 +2106,9 @@ namespace Albelio.Buddy.Droid.Phone
 			
 			// aapt resource value: 0x7f0b0065
 			public const int imageButtonSkip = 2131427429;
+			
+			// aapt resource value: 0x7f0b010e
+			public const int ImagePhotoViewScreen = 2131427598;
 			
 			// aapt resource value: 0x7f0b0099
 			public const int imageView1 = 2131427481;
@@ -1921,6 +2155,9 @@ namespace Albelio.Buddy.Droid.Phone
 			// aapt resource value: 0x7f0b002c
 			public const int large = 2131427372;
 			
+			// aapt resource value: 0x7f0b010f
+			public const int lblTitle = 2131427599;
+			
 			// aapt resource value: 0x7f0b0064
 			public const int linearLayoutBottomToolBar = 2131427428;
 			
@@ -1960,6 +2197,9 @@ namespace Albelio.Buddy.Droid.Phone
 			// aapt resource value: 0x7f0b0006
 			public const int listMode = 2131427334;
 			
+			// aapt resource value: 0x7f0b0110
+			public const int listView = 2131427600;
+			
 			// aapt resource value: 0x7f0b0067
 			public const int listViewAds = 2131427431;
 			
@@ -1969,8 +2209,38 @@ namespace Albelio.Buddy.Droid.Phone
 			// aapt resource value: 0x7f0b003d
 			public const int list_item = 2131427389;
 			
+			// aapt resource value: 0x7f0b0111
+			public const int llCategoryIcons = 2131427601;
+			
+			// aapt resource value: 0x7f0b0112
+			public const int llStandardBanner = 2131427602;
+			
+			// aapt resource value: 0x7f0b0113
+			public const int lvCategories = 2131427603;
+			
+			// aapt resource value: 0x7f0b0114
+			public const int lytContent = 2131427604;
+			
 			// aapt resource value: 0x7f0b0024
 			public const int match_parent = 2131427364;
+			
+			// aapt resource value: 0x7f0b0115
+			public const int matches_list_item_iv_chat = 2131427605;
+			
+			// aapt resource value: 0x7f0b0116
+			public const int matches_list_item_iv_geo_enable = 2131427606;
+			
+			// aapt resource value: 0x7f0b0117
+			public const int matches_list_item_iv_photo = 2131427607;
+			
+			// aapt resource value: 0x7f0b0118
+			public const int matches_list_item_iv_user_profile = 2131427608;
+			
+			// aapt resource value: 0x7f0b0119
+			public const int matches_list_item_tv_name = 2131427609;
+			
+			// aapt resource value: 0x7f0b011a
+			public const int matchesButton = 2131427610;
 			
 			// aapt resource value: 0x7f0b00c3
 			public const int media_route_control_frame = 2131427523;
@@ -1987,23 +2257,71 @@ namespace Albelio.Buddy.Droid.Phone
 			// aapt resource value: 0x7f0b00c2
 			public const int media_route_volume_slider = 2131427522;
 			
+			// aapt resource value: 0x7f0b011b
+			public const int MessageContent = 2131427611;
+			
+			// aapt resource value: 0x7f0b011c
+			public const int messageEditText = 2131427612;
+			
+			// aapt resource value: 0x7f0b011d
+			public const int messagesButton = 2131427613;
+			
 			// aapt resource value: 0x7f0b0018
 			public const int middle = 2131427352;
+			
+			// aapt resource value: 0x7f0b011e
+			public const int midLeftButton = 2131427614;
 			
 			// aapt resource value: 0x7f0b002b
 			public const int monochrome = 2131427371;
 			
+			// aapt resource value: 0x7f0b011f
+			public const int myProfileButton = 2131427615;
+			
 			// aapt resource value: 0x7f0b00d3
 			public const int nameTextView = 2131427539;
 			
+			// aapt resource value: 0x7f0b0120
+			public const int NavigationBack = 2131427616;
+			
+			// aapt resource value: 0x7f0b0121
+			public const int NavigationClear = 2131427617;
+			
 			// aapt resource value: 0x7f0b0012
 			public const int never = 2131427346;
+			
+			// aapt resource value: 0x7f0b0122
+			public const int noDataView = 2131427618;
 			
 			// aapt resource value: 0x7f0b0019
 			public const int none = 2131427353;
 			
 			// aapt resource value: 0x7f0b0007
 			public const int normal = 2131427335;
+			
+			// aapt resource value: 0x7f0b0123
+			public const int padding = 2131427619;
+			
+			// aapt resource value: 0x7f0b0124
+			public const int page = 2131427620;
+			
+			// aapt resource value: 0x7f0b0125
+			public const int PasswordEditText = 2131427621;
+			
+			// aapt resource value: 0x7f0b0126
+			public const int photo1Button = 2131427622;
+			
+			// aapt resource value: 0x7f0b0127
+			public const int photo2Button = 2131427623;
+			
+			// aapt resource value: 0x7f0b0128
+			public const int photo3Button = 2131427624;
+			
+			// aapt resource value: 0x7f0b0129
+			public const int photo4Button = 2131427625;
+			
+			// aapt resource value: 0x7f0b012a
+			public const int photo5Button = 2131427626;
 			
 			// aapt resource value: 0x7f0b0096
 			public const int pickDate = 2131427478;
@@ -2013,6 +2331,21 @@ namespace Albelio.Buddy.Droid.Phone
 			
 			// aapt resource value: 0x7f0b001f
 			public const int production = 2131427359;
+			
+			// aapt resource value: 0x7f0b012b
+			public const int profilePhoto1 = 2131427627;
+			
+			// aapt resource value: 0x7f0b012c
+			public const int profilePhoto2 = 2131427628;
+			
+			// aapt resource value: 0x7f0b012d
+			public const int profilePhoto3 = 2131427629;
+			
+			// aapt resource value: 0x7f0b012e
+			public const int profilePhoto4 = 2131427630;
+			
+			// aapt resource value: 0x7f0b012f
+			public const int profilePhoto5 = 2131427631;
 			
 			// aapt resource value: 0x7f0b0004
 			public const int progress_circular = 2131427332;
@@ -2046,6 +2379,9 @@ namespace Albelio.Buddy.Droid.Phone
 			
 			// aapt resource value: 0x7f0b0095
 			public const int radioButton2 = 2131427477;
+			
+			// aapt resource value: 0x7f0b0130
+			public const int radioButtonGenderFemale = 2131427632;
 			
 			// aapt resource value: 0x7f0b0093
 			public const int radioGroup1 = 2131427475;
@@ -2110,6 +2446,12 @@ namespace Albelio.Buddy.Droid.Phone
 			// aapt resource value: 0x7f0b0023
 			public const int selectionDetails = 2131427363;
 			
+			// aapt resource value: 0x7f0b0131
+			public const int sendButton = 2131427633;
+			
+			// aapt resource value: 0x7f0b0132
+			public const int settingsButton = 2131427634;
+			
 			// aapt resource value: 0x7f0b00d7
 			public const int settingsLinearLayout = 2131427543;
 			
@@ -2134,6 +2476,9 @@ namespace Albelio.Buddy.Droid.Phone
 			// aapt resource value: 0x7f0b002d
 			public const int small = 2131427373;
 			
+			// aapt resource value: 0x7f0b0133
+			public const int spinnerState = 2131427635;
+			
 			// aapt resource value: 0x7f0b008e
 			public const int spinnerStates = 2131427470;
 			
@@ -2146,8 +2491,17 @@ namespace Albelio.Buddy.Droid.Phone
 			// aapt resource value: 0x7f0b004d
 			public const int submit_area = 2131427405;
 			
+			// aapt resource value: 0x7f0b0134
+			public const int submitButton = 2131427636;
+			
+			// aapt resource value: 0x7f0b0135
+			public const int SubmitLoginButton = 2131427637;
+			
 			// aapt resource value: 0x7f0b0008
 			public const int tabMode = 2131427336;
+			
+			// aapt resource value: 0x7f0b0136
+			public const int templatesButton = 2131427638;
 			
 			// aapt resource value: 0x7f0b001c
 			public const int terrain = 2131427356;
@@ -2196,6 +2550,9 @@ namespace Albelio.Buddy.Droid.Phone
 			
 			// aapt resource value: 0x7f0b003f
 			public const int title = 2131427391;
+			
+			// aapt resource value: 0x7f0b0137
+			public const int titleLayout = 2131427639;
 			
 			// aapt resource value: 0x7f0b0057
 			public const int titleTextView = 2131427415;
@@ -2323,8 +2680,17 @@ namespace Albelio.Buddy.Droid.Phone
 			// aapt resource value: 0x7f030017
 			public const int abc_simple_decor = 2130903063;
 			
+			// aapt resource value: 0x7f03003c
+			public const int AllowGps = 2130903100;
+			
 			// aapt resource value: 0x7f030018
 			public const int BannerListView = 2130903064;
+			
+			// aapt resource value: 0x7f03003d
+			public const int Categories = 2130903101;
+			
+			// aapt resource value: 0x7f03003e
+			public const int CategoriesLayout = 2130903102;
 			
 			// aapt resource value: 0x7f030019
 			public const int CategoryItemLayout = 2130903065;
@@ -2389,6 +2755,9 @@ namespace Albelio.Buddy.Droid.Phone
 			// aapt resource value: 0x7f03002d
 			public const int LoginLayout = 2130903085;
 			
+			// aapt resource value: 0x7f03003f
+			public const int Matches = 2130903103;
+			
 			// aapt resource value: 0x7f03002e
 			public const int MatchesItemLayout = 2130903086;
 			
@@ -2424,6 +2793,9 @@ namespace Albelio.Buddy.Droid.Phone
 			
 			// aapt resource value: 0x7f030039
 			public const int support_simple_spinner_dropdown_item = 2130903097;
+			
+			// aapt resource value: 0x7f030040
+			public const int Tabbed = 2130903104;
 			
 			// aapt resource value: 0x7f03003a
 			public const int UpdatePhotosGridView = 2130903098;
