@@ -64,6 +64,7 @@ namespace Android.App
         public bool IsFinishing { get; internal set; }
         public bool IsDestroyed { get; internal set; }
         internal bool IsResumed { get; set; }
+        internal bool IsStarted { get; private set; }
         internal int RequestCode { get; set; } = -1;
         internal Activity Caller { get; set; }
         internal Result ResultCode { get; private set; } = Result.Canceled;
@@ -98,24 +99,19 @@ namespace Android.App
         protected virtual Dialog OnCreateDialog(int id) => null;
 
         internal void PerformCreate(Bundle b) => OnCreate(b);
-        internal void PerformStart() => OnStart();
+        internal void PerformStart() { IsStarted = true; OnStart(); }
         internal void PerformRestart() => OnRestart();
         internal void PerformResume() { IsResumed = true; OnResume(); }
         internal void PerformPause() { IsResumed = false; OnPause(); }
-        internal void PerformStop() => OnStop();
+        internal void PerformStop() { if (!IsStarted) return; IsStarted = false; OnStop(); }
         internal void PerformDestroy() { IsDestroyed = true; OnDestroy(); }
         internal void PerformActivityResult(int requestCode, Result resultCode, Intent data) => OnActivityResult(requestCode, resultCode, data);
 
         public virtual void OnBackPressed() => Finish();
         public virtual bool OnTouchEvent(MotionEvent e) => false;
 
-        /// <summary>A touch goes to a content view that listens for touches, else to OnTouchEvent.</summary>
-        public virtual bool DispatchTouchEvent(MotionEvent e)
-        {
-            foreach (var v in Layouts.Walk(ContentRoot))
-                if (v.HasTouchListener && Layouts.IsShown(v) && v.DispatchTouchEvent(e)) return true;
-            return OnTouchEvent(e);
-        }
+        /// <summary>A touch on the screen (no view here takes touches): OnTouchEvent.</summary>
+        public virtual bool DispatchTouchEvent(MotionEvent e) => OnTouchEvent(e);
 
         public void Finish()
         {

@@ -69,13 +69,14 @@ namespace Android.Content
 
         public Intent() { }
         public Intent(string action) { Action = action; }
-        public Intent(Context packageContext, Type type) { Component = type; }
+        public Intent(Context packageContext, Type type) { Target = type; }
 
         public string Action { get; set; }
         public Net.Uri Data { get; set; }
         public string Type { get; set; }
-        /// <summary>The class the intent names (explicit intent), or null.</summary>
-        public Type Component { get; set; }
+        public ActivityFlags Flags { get; set; }
+        /// <summary>The class the intent names (an explicit intent), or null. (Android's own Component is a ComponentName.)</summary>
+        internal Type Target { get; set; }
         public ICollection<string> Categories => categories;
         /// <summary>The extras, or null when none were put (as on Android).</summary>
         public Bundle Extras => extras.Size() == 0 ? null : new Bundle(extras);
@@ -83,8 +84,9 @@ namespace Android.Content
         public Intent SetAction(string action) { Action = action; return this; }
         public Intent SetType(string type) { Type = type; return this; }
         public Intent SetData(Net.Uri data) { Data = data; return this; }
-        public Intent SetClass(Context packageContext, Type type) { Component = type; return this; }
+        public Intent SetClass(Context packageContext, Type type) { Target = type; return this; }
         public Intent AddCategory(string category) { categories.Add(category); return this; }
+        public Intent AddFlags(ActivityFlags flags) { Flags |= flags; return this; }
 
         public Intent PutExtra(string name, string value) { extras.PutString(name, value); return this; }
         public Intent PutExtra(string name, int value) { extras.PutInt(name, value); return this; }
@@ -110,7 +112,7 @@ namespace Android.Content
         public override string ToString()
         {
             var parts = new List<string>();
-            if (Component != null) parts.Add(Component.Name);
+            if (Target != null) parts.Add(Target.Name);
             if (Action != null) parts.Add(Action);
             if (Type != null) parts.Add(Type);
             if (Data != null) parts.Add(Data.ToString());
@@ -118,6 +120,9 @@ namespace Android.Content
             return "Intent { " + string.Join(" ", parts) + " }";
         }
     }
+
+    [Flags]
+    public enum ActivityFlags { NewTask = 0x10000000, ClearTask = 0x8000 }
 
     public abstract class BroadcastReceiver : Java.Lang.Object
     {

@@ -1,5 +1,5 @@
 // Stand-in for Android's graphics classes (Mono.Android: Android.Graphics, .Graphics.Drawables): bitmaps are
-// SkiaSharp bitmaps; decoding, scaling, tinting and JPEG/PNG encoding are done by SkiaSharp.
+// SkiaSharp bitmaps; decoding, scaling, tinting and JPEG encoding are done by SkiaSharp.
 using System;
 using System.IO;
 using SkiaSharp;
@@ -24,15 +24,6 @@ namespace Android.Graphics
         public static Color Red => new Color(255, 0, 0);
         public static Color Green => new Color(0, 255, 0);
         public static Color Transparent => new Color(0, 0, 0, 0);
-
-        public static Color ParseColor(string colorString)
-        {
-            var s = colorString.TrimStart('#');
-            uint v = Convert.ToUInt32(s, 16);
-            if (s.Length == 6) v |= 0xff000000;
-            else if (s.Length != 8) throw new ArgumentException("Unknown color");
-            return new Color(unchecked((int)v));
-        }
 
         public override string ToString() => "#" + ToArgb().ToString("X8");
     }

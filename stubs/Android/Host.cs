@@ -46,6 +46,7 @@ namespace Android.Runtime
         static int http;
         static string savedDocuments;
         static bool httpWatched;
+        static int flushed;
 
         /// <summary>The app assembly of the current run.</summary>
         public static Assembly App { get; private set; }
@@ -86,7 +87,7 @@ namespace Android.Runtime
             lock (gate)
             {
                 stack.Clear(); dialogs.Clear(); toasts.Clear(); shownToasts.Clear(); lines.Clear(); errors.Clear(); services.Clear();
-                pending = null; background = 0;
+                pending = null; background = 0; flushed = 0;
             }
             OS.PowerManager.Reset();
             App = app;
@@ -104,7 +105,6 @@ namespace Android.Runtime
             ResourceTable.Load(app);
             PackageName = ReadPackageName(app) ?? PackageName;
 
-            int mark = Mark();
             ui = new Looper();
             Invoke(() =>
             {
@@ -113,10 +113,10 @@ namespace Android.Runtime
                 Application.OnCreate();
                 var main = app.GetTypes().FirstOrDefault(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
                 if (main == null) Emit("no [Activity(MainLauncher = true)] in " + app.GetName().Name);
-                else Launch(new Intent("android.intent.action.MAIN") { Component = main }, null, -1);
+                else Launch(new Intent("android.intent.action.MAIN") { Target = main }, null, -1);
             });
             Settle();
-            return Since(mark);
+            return Flush();
         }
 
         /// <summary>Ends the run: every activity is paused, stopped and destroyed, the UI thread ends, the private folder setting is restored.</summary>
@@ -128,12 +128,14 @@ namespace Android.Runtime
             {
                 Invoke(() =>
                 {
-                    foreach (var a in Activities.AsEnumerable().Reverse())
+                    var all = Activities.AsEnumerable().Reverse().ToList();
+                    var top = all.FirstOrDefault();
+                    if (top != null)
                     {
-                        TryReport(() => { if (a.IsResumed) a.PerformPause(); });
-                        TryReport(a.PerformStop);
-                        TryReport(a.PerformDestroy);
+                        TryReport(() => { if (top.IsResumed) top.PerformPause(); });
+                        TryReport(top.PerformStop);
                     }
+                    foreach (var a in all) TryReport(a.PerformDestroy);
                 });
             }
             catch (TimeoutException) { }
@@ -144,21 +146,23 @@ namespace Android.Runtime
             Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", savedDocuments);
         }
 
-        /// <summary>Runs one launcher command on the UI thread, lets the app settle, and answers what it printed and what appeared.</summary>
+        /// <summary>
+        /// Runs one launcher command on the UI thread, lets the app settle, and answers what it printed and what
+        /// appeared since the last answer (dialogs, toasts, activities, errors), one a line.
+        /// </summary>
         public static string Execute(string commandLine)
         {
             if (ui == null) throw new InvalidOperationException("Host.Start has not been called");
             if (OnUiThread) throw new InvalidOperationException("Host.Execute cannot run on the UI thread");
-            int mark = Mark();
             var words = Split(commandLine ?? "");
             string verb = words.Count == 0 ? "" : words[0].ToLowerInvariant();
             switch (verb)
             {
                 case "":
-                    return "";
+                    break;
                 case "quit":
                     Stop();
-                    return "";
+                    return Flush();
                 case "wait":
                     if (words.Count != 2 || !int.TryParse(words[1], out int ms) || ms < 0) { Emit("usage: wait MS"); break; }
                     Thread.Sleep(ms);
@@ -172,7 +176,7 @@ namespace Android.Runtime
                     break;
             }
             Settle();
-            return Since(mark);
+            return Flush();
         }
 
         /// <summary>What "screen" prints.</summary>
@@ -212,16 +216,12 @@ namespace Android.Runtime
 
         // ---------------------------------------------------------------- what the stand-in classes call
 
-        internal static void Post(Action action)
-        {
-            var looper = ui;
-            if (looper == null) action();
-            else looper.Post(_ => action(), null);
-        }
+        /// <summary>Queues work for the UI thread; dropped when no run is going (as after the app's process ended).</summary>
+        internal static void Post(Action action) => ui?.Post(_ => action(), null);
 
         internal static void RunOnUiThread(Action action)
         {
-            if (ui == null || OnUiThread) action(); else Post(action);
+            if (OnUiThread) action(); else Post(action);
         }
 
         /// <summary>Runs work on the pool, counted so the host waits for it to finish.</summary>
@@ -258,7 +258,7 @@ namespace Android.Runtime
 
         internal static void StartActivity(Context from, Intent intent, int requestCode)
         {
-            if (intent.Component == null)
+            if (intent.Target == null)
             {
                 if (requestCode < 0) { Emit("started outside the app: " + intent); return; }
                 var p = new PendingResult { Requester = from as Activity, RequestCode = requestCode, Intent = intent };
@@ -270,8 +270,8 @@ namespace Android.Runtime
                 });
                 return;
             }
-            if (!typeof(Activity).IsAssignableFrom(intent.Component))
-                throw new Java.Lang.RuntimeException("ActivityNotFoundException: " + intent.Component.FullName + " is not an activity");
+            if (!typeof(Activity).IsAssignableFrom(intent.Target))
+                throw new Java.Lang.RuntimeException("ActivityNotFoundException: " + intent.Target.FullName + " is not an activity");
             Post(() => Launch(intent, from as Activity, requestCode));
         }
 
@@ -305,30 +305,26 @@ namespace Android.Runtime
 
         internal static ComponentName StartService(Intent intent)
         {
-            if (intent.Component == null && intent.Action == C2dmRegister)
+            if (intent.Target == null && intent.Action == C2dmRegister)
             {
                 // The push service registers the app and answers with a registration id.
                 var answer = new Intent(C2dmRegistration).AddCategory(PackageName).PutExtra("registration_id", "standin-" + Guid.NewGuid().ToString("N"));
                 Post(() => SendBroadcast(answer));
                 return new ComponentName("com.google.android.gsf", "com.google.android.gsf.gtalkservice.PushMessagingRegistrar");
             }
-            var type = intent.Component;
+            var type = intent.Target;
             if (type == null || !typeof(IntentService).IsAssignableFrom(type))
                 throw new Java.Lang.RuntimeException("no service for " + intent);
             RunInBackground(() =>
             {
-                lock (type)
-                {
-                    IntentService service;
-                    lock (gate)
+                IntentService service;
+                lock (gate)
+                    if (!services.TryGetValue(type, out service))
                     {
-                        if (!services.TryGetValue(type, out service)) services[type] = service = Create<IntentService>(type);
-                        else service = null;
+                        services[type] = service = Create<IntentService>(type);
+                        service.OnCreate();
                     }
-                    if (service != null) service.OnCreate();
-                    lock (gate) service = services[type];
-                    service.HandleIntent(intent);
-                }
+                lock (service) service.HandleIntent(intent);
             });
             return new ComponentName(PackageName, type.FullName);
         }
@@ -365,22 +361,27 @@ namespace Android.Runtime
         /// <summary>"Class.Method" of app code, seen through async state machines and lambdas.</summary>
         static string Where(MethodBase m)
         {
+            static string Inner(string name)
+            {
+                var n = name.TrimStart('<');
+                int end = n.IndexOf('>');
+                return end > 0 ? n.Substring(0, end) : name;
+            }
             var type = m.DeclaringType;
             string method = m.Name;
             while (type.Name.StartsWith("<") && type.DeclaringType != null)
             {
-                if (type.Name.IndexOf('>') > 1) method = type.Name.Substring(1, type.Name.IndexOf('>') - 1);
+                if (!type.Name.StartsWith("<>")) method = Inner(type.Name);
                 type = type.DeclaringType;
             }
-            if (method.StartsWith("<") && method.IndexOf('>') > 1) method = method.Substring(1, method.IndexOf('>') - 1);
-            return type.Name + "." + method;
+            return type.Name + "." + Inner(method);
         }
 
         // ---------------------------------------------------------------- activities
 
         static void Launch(Intent intent, Activity caller, int requestCode)
         {
-            var type = intent.Component;
+            var type = intent.Target;
             Activity a;
             try { a = Create<Activity>(type); }
             catch (Exception e) { Report(e, "could not open " + type.Name); return; }
@@ -400,11 +401,27 @@ namespace Android.Runtime
                 if (prev != null && Top == prev && !prev.IsResumed) prev.PerformResume();
                 return;
             }
+            lock (gate) lines.Insert(Math.Max(mark, flushed), "→ " + Name(a) + (a.IsFinishing ? " (finished at once)" : ""));
             if (!a.IsFinishing)
             {
-                lock (gate) lines.Insert(mark, "→ " + Name(a));
                 a.PerformStart();
                 a.PerformResume();
+            }
+            if ((intent.Flags & (ActivityFlags.NewTask | ActivityFlags.ClearTask)) == (ActivityFlags.NewTask | ActivityFlags.ClearTask))
+            {
+                // The task is cleared: every activity below the new one goes.
+                List<Activity> old;
+                lock (gate)
+                {
+                    old = stack.Where(x => x != a).Reverse().ToList();
+                    stack.RemoveAll(x => x != a);
+                    dialogs.RemoveAll(d => old.Contains(d.Context as Activity));
+                    if (pending != null && old.Contains(pending.Requester)) pending = null;
+                }
+                foreach (var o in old) o.IsFinishing = true;
+                prev?.PerformStop();
+                foreach (var o in old) o.PerformDestroy();
+                return;
             }
             prev?.PerformStop();
         }
@@ -428,8 +445,7 @@ namespace Android.Runtime
                 if (below != null)
                 {
                     if (a.RequestCode >= 0 && a.Caller == below) below.PerformActivityResult(a.RequestCode, a.ResultCode, a.ResultData);
-                    below.PerformRestart();
-                    below.PerformStart();
+                    if (!below.IsStarted) { below.PerformRestart(); below.PerformStart(); }
                     below.PerformResume();
                     Emit("← " + Name(below));
                 }
@@ -726,13 +742,16 @@ namespace Android.Runtime
                 sb.AppendLine(Name(top));
                 PrintTree(sb, top.ContentRoot, "  ", false);
             }
-            foreach (var d in dialogs.ToList()) sb.AppendLine(DescribeDialog(d));
+            List<Dialog> open;
+            lock (gate) open = dialogs.ToList();
+            foreach (var d in open) sb.AppendLine(DescribeDialog(d));
             lock (gate)
             {
                 toasts.RemoveAll(t => t.Until < DateTime.UtcNow);
                 foreach (var t in toasts) sb.AppendLine("toast " + TextView.Quote(t.Text));
             }
             if (pending != null) sb.AppendLine("waiting for a result: " + DescribeRequest(pending.Intent));
+            if (WakeLocksHeld != 0) sb.AppendLine("wake locks held: " + WakeLocksHeld);
             return sb.ToString().TrimEnd('\n');
         }
 
@@ -801,7 +820,17 @@ namespace Android.Runtime
         }
 
         static int Mark() { lock (gate) return lines.Count; }
-        static string Since(int mark) { lock (gate) return string.Join("\n", lines.Skip(mark)); }
+
+        /// <summary>The lines not yet answered.</summary>
+        static string Flush()
+        {
+            lock (gate)
+            {
+                var text = string.Join("\n", lines.Skip(flushed));
+                flushed = lines.Count;
+                return text;
+            }
+        }
 
         static void TryReport(Action a)
         {

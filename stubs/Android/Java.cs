@@ -1,5 +1,5 @@
-// Stand-in for Xamarin.Android's Java bridge (Mono.Android): Java.Lang (Object, Exception, boxed values),
-// Java.Net (URL, URLConnection over real HTTP) and Java.IO as the app uses them.
+// Stand-in for Xamarin.Android's Java bridge (Mono.Android): Java.Lang (Object, exceptions, boxed strings and
+// integers), Java.Net (URL, URLConnection over real HTTP) and Java.IO's exceptions (File is in Content.cs).
 using System;
 using System.IO;
 

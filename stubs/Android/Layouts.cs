@@ -40,14 +40,13 @@ namespace Android.Runtime
         static readonly Dictionary<string, Dictionary<string, int>> values = new Dictionary<string, Dictionary<string, int>>();
         static readonly Dictionary<string, string> strings = new Dictionary<string, string>();
         static readonly Dictionary<string, string[]> arrays = new Dictionary<string, string[]>();
-        static readonly Dictionary<string, string> colors = new Dictionary<string, string>();
         static int nextId;
 
         internal static string Dir { get; private set; }
 
         internal static void Load(Assembly app)
         {
-            names.Clear(); values.Clear(); strings.Clear(); arrays.Clear(); colors.Clear();
+            names.Clear(); values.Clear(); strings.Clear(); arrays.Clear();
             nextId = 0x7f7f0000;
             Dir = Path.Combine(Path.GetDirectoryName(app.Location) ?? ".", "Resources");
             var resource = app.GetTypes().FirstOrDefault(t => t.Name == "Resource" && t.GetNestedType("Layout") != null && t.Namespace == app.GetName().Name)
@@ -75,7 +74,6 @@ namespace Android.Runtime
                         {
                             case "string": strings[name] = Unescape(e.Value); break;
                             case "string-array": arrays[name] = e.Elements("item").Select(i => ResolveText(i.Value)).ToArray(); break;
-                            case "color": colors[name] = e.Value.Trim(); break;
                         }
                     }
         }
@@ -112,12 +110,6 @@ namespace Android.Runtime
         {
             var name = Name("Array", id) ?? throw new Content.Res.Resources.NotFoundException("Array resource ID #0x" + id.ToString("x"));
             return arrays.TryGetValue(name, out var a) ? a : throw new Content.Res.Resources.NotFoundException("Array resource " + name + " is not in Resources/values");
-        }
-
-        internal static Graphics.Color GetColor(int id)
-        {
-            var name = Name("Color", id);
-            return name != null && colors.TryGetValue(name, out var c) ? Graphics.Color.ParseColor(c) : throw new Content.Res.Resources.NotFoundException("Color resource ID #0x" + id.ToString("x"));
         }
 
         /// <summary>An attribute's text: "@string/x" from the values, else the literal.</summary>
@@ -177,23 +169,12 @@ namespace Android.Runtime
 
         static View Build(Context context, XElement e, ViewGroup parent)
         {
-            View view;
-            if (e.Name.LocalName == "include")
-            {
-                string layout = (string)e.Attribute("layout") ?? throw new InflateException("<include> needs a layout attribute");
-                int id = ResourceTable.Value("Layout", layout.Replace("@layout/", "")) ?? throw new InflateException("no layout " + layout);
-                view = Inflate(context, id, parent);
-            }
-            else
-            {
-                var type = ViewType(e.Name.LocalName) ?? throw new InflateException("Error inflating class " + e.Name.LocalName);
-                var attrs = new XmlAttributes(e);
-                var ctor = type.GetConstructor(new[] { typeof(Context), typeof(Util.IAttributeSet) });
-                view = ctor != null ? (View)ctor.Invoke(new object[] { context, attrs })
-                    : (View)(type.GetConstructor(new[] { typeof(Context) }) ?? throw new InflateException("Error inflating class " + type.Name + ": no (Context) constructor")).Invoke(new object[] { context });
-            }
+            var type = ViewType(e.Name.LocalName) ?? throw new InflateException("Error inflating class " + e.Name.LocalName);
+            var ctor = type.GetConstructor(new[] { typeof(Context), typeof(Util.IAttributeSet) });
+            var view = ctor != null ? (View)ctor.Invoke(new object[] { context, new XmlAttributes(e) })
+                : (View)(type.GetConstructor(new[] { typeof(Context) }) ?? throw new InflateException("Error inflating class " + type.Name + ": no (Context) constructor")).Invoke(new object[] { context });
             Apply(context, view, e, parent);
-            if (view is ViewGroup group && e.Name.LocalName != "include")
+            if (view is ViewGroup group)
                 foreach (var child in e.Elements())
                 {
                     var c = Build(context, child, group);
@@ -232,46 +213,21 @@ namespace Android.Runtime
             var lp = parent?.GenerateDefaultLayoutParams() ?? new ViewGroup.MarginLayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
             if (Attr("layout_width") is string w) lp.Width = Size(w);
             if (Attr("layout_height") is string h) lp.Height = Size(h);
-            if (lp is ViewGroup.MarginLayoutParams m)
-            {
-                if (Attr("layout_margin") is string all) m.SetMargins(Size(all), Size(all), Size(all), Size(all));
-                if (Attr("layout_marginLeft") is string l) m.LeftMargin = Size(l);
-                if (Attr("layout_marginTop") is string t) m.TopMargin = Size(t);
-                if (Attr("layout_marginRight") is string r) m.RightMargin = Size(r);
-                if (Attr("layout_marginBottom") is string b) m.BottomMargin = Size(b);
-            }
-            if (view.LayoutParameters == null || e.Attribute(A + "layout_width") != null) view.LayoutParameters = lp;
+            view.LayoutParameters = lp;
 
             switch (Attr("visibility"))
             {
                 case "gone": view.Visibility = ViewStates.Gone; break;
                 case "invisible": view.Visibility = ViewStates.Invisible; break;
             }
-            if (Attr("enabled") == "false") view.Enabled = false;
-            if (Attr("clickable") is string cl) view.Clickable = cl == "true";
-            if (Attr("focusable") is string fo) view.Focusable = fo == "true";
-            if (Attr("focusableInTouchMode") is string ft) view.FocusableInTouchMode = ft == "true";
-            if (Attr("background") is string bg)
-            {
-                if (bg.StartsWith("#")) view.SetBackgroundColor(Graphics.Color.ParseColor(bg));
-                else if (bg.StartsWith("@drawable/")) view.Background = Drawable(context, bg);
-            }
             if (view is TextView tv)
             {
                 if (Attr("text") is string text) tv.Text = ResourceTable.ResolveText(text);
                 if (Attr("hint") is string hint) tv.Hint = ResourceTable.ResolveText(hint);
             }
-            if (view is CompoundButton cb && Attr("checked") == "true") cb.Checked = true;
             if (view is ImageView iv && Attr("src") is string src && src.StartsWith("@drawable/")) iv.SetImageDrawable(Drawable(context, src));
             if (view is LinearLayout ll && Attr("orientation") == "vertical") ll.Orientation = Orientation.Vertical;
             if (view is GridView gv && int.TryParse(Attr("numColumns"), out var cols)) gv.NumColumns = cols;
-            if (Attr("entries") is string entries && entries.StartsWith("@array/"))
-            {
-                int arrayId = ResourceTable.Value("Array", entries.Substring(7)) ?? throw new InflateException("no array " + entries);
-                var adapter = ArrayAdapter.CreateFromResource(context, arrayId, Android.Resource.Layout.SimpleSpinnerItem);
-                if (view is Spinner sp) sp.Adapter = adapter;
-                else if (view is AbsListView lv) lv.Adapter = adapter;
-            }
         }
 
         static Graphics.Drawables.Drawable Drawable(Context context, string reference)

@@ -43,6 +43,12 @@ namespace Android.OS
         static string Show(object v) => v is byte[] b ? "byte[" + b.Length + "]" : v is bool x ? (x ? "true" : "false") : v?.ToString() ?? "null";
     }
 
+    public static class Build
+    {
+        /// <summary>The stand-in device's model name.</summary>
+        public static string Model => "Android host stand-in";
+    }
+
     public enum AsyncTaskStatus { Pending, Running, Finished }
 
     /// <summary>DoInBackground runs on the pool; OnPreExecute, OnPostExecute and OnCancelled on the UI thread.</summary>
@@ -64,12 +70,14 @@ namespace Android.OS
             if (Status != AsyncTaskStatus.Pending) throw new InvalidOperationException("Cannot execute task: the task has already been executed");
             Status = AsyncTaskStatus.Running;
             OnPreExecute();
+            var ui = SynchronizationContext.Current;
+            void post(Action a) { if (ui != null) ui.Post(_ => a(), null); else Host.Post(a); }
             Host.RunInBackground(() =>
             {
                 Java.Lang.Object result = null;
                 Exception error = null;
                 try { result = DoInBackground(@params); } catch (Exception e) { error = e; }
-                Host.Post(() =>
+                post(() =>
                 {
                     Status = AsyncTaskStatus.Finished;
                     if (error != null) throw new Java.Lang.RuntimeException("An error occurred while executing doInBackground(): " + error.Message, error);

@@ -1,5 +1,5 @@
-// Stand-in for Xamarin.Android's runtime glue (Mono.Android: Android.Runtime): handle ownership, the Register
-// attribute, JavaCast, the resource id updater, and the stand-in data file shared by the stand-ins.
+// Stand-in for Xamarin.Android's runtime glue (Mono.Android: Android.Runtime): handle ownership, JavaCast, the
+// resource id updater, and the stand-in data file (STANDIN_DATA) shared by the stand-ins.
 using System;
 using System.IO;
 using System.Text.Json.Nodes;

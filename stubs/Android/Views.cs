@@ -47,7 +47,6 @@ namespace Android.Views
 
         public event EventHandler Click;
         public event EventHandler<FocusChangeEventArgs> FocusChange;
-        public event EventHandler<TouchEventArgs> Touch;
 
         public void SetBackgroundColor(Color color) => Background = new ColorDrawable(color);
         public void SetBackgroundResource(int resid) => Background = resid == 0 ? null : Resources.GetDrawable(resid);
@@ -87,19 +86,6 @@ namespace Android.Views
             FocusChange?.Invoke(this, new FocusChangeEventArgs(true, focused));
         }
 
-        /// <summary>Gives a touch to the Touch listeners; true when one handled it.</summary>
-        public virtual bool DispatchTouchEvent(MotionEvent e)
-        {
-            var h = Touch;
-            if (h == null) return OnTouchEvent(e);
-            var args = new TouchEventArgs(true, e);
-            h(this, args);
-            return args.Handled;
-        }
-
-        public virtual bool OnTouchEvent(MotionEvent e) => false;
-        internal bool HasTouchListener => Touch != null;
-
         public View FindViewById(int id) => id == NoId ? null : FindViewTraversal(id);
         public T FindViewById<T>(int id) where T : View => (T)FindViewById(id);
         internal virtual View FindViewTraversal(int id) => Id == id ? this : null;
@@ -119,13 +105,6 @@ namespace Android.Views
             public FocusChangeEventArgs(bool handled, bool hasFocus) { Handled = handled; HasFocus = hasFocus; }
             public bool Handled { get; set; }
             public bool HasFocus { get; }
-        }
-
-        public class TouchEventArgs : EventArgs
-        {
-            public TouchEventArgs(bool handled, MotionEvent e) { Handled = handled; Event = e; }
-            public bool Handled { get; set; }
-            public MotionEvent Event { get; }
         }
     }
 
@@ -150,11 +129,6 @@ namespace Android.Views
             child.LayoutParameters = @params;
             child.Parent = this;
             if (index < 0 || index > children.Count) children.Add(child); else children.Insert(index, child);
-        }
-
-        public void RemoveView(View child)
-        {
-            if (children.Remove(child)) child.Parent = null;
         }
 
         public void RemoveAllViews()
@@ -194,7 +168,6 @@ namespace Android.Views
             public int TopMargin { get; set; }
             public int RightMargin { get; set; }
             public int BottomMargin { get; set; }
-            public void SetMargins(int left, int top, int right, int bottom) { LeftMargin = left; TopMargin = top; RightMargin = right; BottomMargin = bottom; }
         }
     }
 
@@ -257,17 +230,18 @@ namespace Android.Views
         }
     }
 
-    public enum MotionEventActions { Down = 0, Up = 1, Move = 2, Cancel = 3 }
+    public enum MotionEventActions { Down = 0, Up = 1, Move = 2 }
 
     public sealed class MotionEvent : Java.Lang.Object
     {
-        MotionEvent(MotionEventActions action, float x, float y, long time) { Action = action; X = x; Y = y; EventTime = time; }
+        readonly float x, y;
+        MotionEvent(MotionEventActions action, float x, float y, long time) { Action = action; this.x = x; this.y = y; EventTime = time; }
         public static MotionEvent Obtain(long downTime, long eventTime, MotionEventActions action, float x, float y, int metaState)
             => new MotionEvent(action, x, y, eventTime);
         public MotionEventActions Action { get; }
-        public float X { get; }
-        public float Y { get; }
         public long EventTime { get; }
+        public float GetX() => x;
+        public float GetY() => y;
     }
 
     /// <summary>Turns a down … up touch sequence into OnDown and, when it moved fast enough, OnFling.</summary>
@@ -277,7 +251,6 @@ namespace Android.Views
         MotionEvent down, last;
 
         public GestureDetector(IOnGestureListener listener) { this.listener = listener; }
-        public GestureDetector(Context context, IOnGestureListener listener) { this.listener = listener; }
 
         public bool OnTouchEvent(MotionEvent e)
         {
@@ -288,7 +261,7 @@ namespace Android.Views
                     return listener.OnDown(e);
                 case MotionEventActions.Move:
                     if (down == null) return false;
-                    bool handled = listener.OnScroll(down, e, last.X - e.X, last.Y - e.Y);
+                    bool handled = listener.OnScroll(down, e, last.GetX() - e.GetX(), last.GetY() - e.GetY());
                     last = e;
                     return handled;
                 case MotionEventActions.Up:
@@ -296,7 +269,7 @@ namespace Android.Views
                     var start = down;
                     down = null;
                     float seconds = Math.Max(1, e.EventTime - start.EventTime) / 1000f;
-                    float vx = (e.X - start.X) / seconds, vy = (e.Y - start.Y) / seconds;
+                    float vx = (e.GetX() - start.GetX()) / seconds, vy = (e.GetY() - start.GetY()) / seconds;
                     if (Math.Abs(vx) > 50 || Math.Abs(vy) > 50) return listener.OnFling(start, e, vx, vy);
                     return listener.OnSingleTapUp(e);
             }
@@ -311,16 +284,6 @@ namespace Android.Views
             bool OnScroll(MotionEvent e1, MotionEvent e2, float distanceX, float distanceY);
             void OnShowPress(MotionEvent e);
             bool OnSingleTapUp(MotionEvent e);
-        }
-
-        public class SimpleOnGestureListener : Java.Lang.Object, IOnGestureListener
-        {
-            public virtual bool OnDown(MotionEvent e) => false;
-            public virtual bool OnFling(MotionEvent e1, MotionEvent e2, float velocityX, float velocityY) => false;
-            public virtual void OnLongPress(MotionEvent e) { }
-            public virtual bool OnScroll(MotionEvent e1, MotionEvent e2, float distanceX, float distanceY) => false;
-            public virtual void OnShowPress(MotionEvent e) { }
-            public virtual bool OnSingleTapUp(MotionEvent e) => false;
         }
     }
 }
@@ -343,19 +306,12 @@ namespace Android.Util
     /// <summary>The stand-in screen: 720 x 1280 px at density 2 (xhdpi).</summary>
     public class DisplayMetrics : Java.Lang.Object
     {
-        internal static DisplayMetrics Screen => new DisplayMetrics { WidthPixels = 720, HeightPixels = 1280, Density = 2f, ScaledDensity = 2f, DensityDpi = DisplayMetricsDensity.Xhigh };
+        internal static DisplayMetrics Screen => new DisplayMetrics { WidthPixels = 720, HeightPixels = 1280, Density = 2f };
         public int WidthPixels { get; set; }
         public int HeightPixels { get; set; }
         public float Density { get; set; }
-        public float ScaledDensity { get; set; }
-        public DisplayMetricsDensity DensityDpi { get; set; }
-        public void SetTo(DisplayMetrics o)
-        {
-            WidthPixels = o.WidthPixels; HeightPixels = o.HeightPixels; Density = o.Density; ScaledDensity = o.ScaledDensity; DensityDpi = o.DensityDpi;
-        }
+        internal void SetTo(DisplayMetrics o) { WidthPixels = o.WidthPixels; HeightPixels = o.HeightPixels; Density = o.Density; }
     }
-
-    public enum DisplayMetricsDensity { Low = 120, Medium = 160, High = 240, Xhigh = 320, Xxhigh = 480 }
 
     /// <summary>Android's log, written to standard error.</summary>
     public static class Log

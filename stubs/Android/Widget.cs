@@ -161,7 +161,6 @@ namespace Android.Widget
 
         public void SetImageDrawable(Drawable drawable) => Drawable = drawable;
         public void SetImageBitmap(Bitmap bm) => Drawable = bm == null ? null : new BitmapDrawable(Resources, bm);
-        public void SetImageResource(int resId) => Drawable = resId == 0 ? null : Resources.GetDrawable(resId);
         public void SetScaleType(ScaleType scaleType) => Scale = scaleType;
 
         public override string Describe()
@@ -201,7 +200,6 @@ namespace Android.Widget
         public string Text { get; private set; }
         public ToastLength Duration { get; set; }
         public static Toast MakeText(Context context, string text, ToastLength duration) => new Toast(text, duration);
-        public static Toast MakeText(Context context, int resId, ToastLength duration) => new Toast(context.GetString(resId), duration);
         public void Show() => Host.ShowToast(this);
     }
 

@@ -1750,6 +1750,9 @@ namespace Albelio.Buddy.Droid.Phone
 			// aapt resource value: 0x7f0b00e1
 			public const int buttonEnableHelp = 2131427553;
 			
+			// aapt resource value: 0x7f0b0138
+			public const int buttonFaq = 2131427640;
+			
 			// aapt resource value: 0x7f0b00a8
 			public const int buttonForgot = 2131427496;
 			
@@ -1761,6 +1764,9 @@ namespace Albelio.Buddy.Droid.Phone
 			
 			// aapt resource value: 0x7f0b00b5
 			public const int buttonLoginFriendit = 2131427509;
+			
+			// aapt resource value: 0x7f0b0139
+			public const int buttonLogOut = 2131427641;
 			
 			// aapt resource value: 0x7f0b009a
 			public const int buttonPhoto1 = 2131427482;
@@ -1791,6 +1797,9 @@ namespace Albelio.Buddy.Droid.Phone
 			
 			// aapt resource value: 0x7f0b00a5
 			public const int buttonSubmit = 2131427493;
+			
+			// aapt resource value: 0x7f0b013a
+			public const int buttonSuggestions = 2131427642;
 			
 			// aapt resource value: 0x7f0b00dd
 			public const int buttonViewAccount = 2131427549;
