@@ -113,9 +113,8 @@ namespace Albelio.Buddy.Droid.Phone.UI
                 this.StartActivity(form);
             };
 
-            // CheckLogin also runs on every OnResume, so a logged-in user who returns to this
-            // screen has the sign-in replayed.
-            CheckLogin();
+            // CheckLogin runs on every OnResume (which follows OnCreate), so a logged-in user who
+            // returns to this screen has the sign-in replayed.
         }
 
         void CheckLogin()

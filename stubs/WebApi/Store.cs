@@ -26,6 +26,7 @@ namespace Albelio.Buddy.Stubs.WebApi
         private static readonly Dictionary<Guid, UserSettings> settings = new Dictionary<Guid, UserSettings>();
         private static readonly Dictionary<Guid, int> nudges = new Dictionary<Guid, int>();
         private static readonly Dictionary<Guid, int> reports = new Dictionary<Guid, int>();
+        private static readonly Dictionary<Guid, int> categoryUpdates = new Dictionary<Guid, int>();   // category entries received by PUT
         private static readonly List<(string To, string Body)> outbox = new List<(string, string)>();
         private static List<Node> tree;
         private static int photoVersion;
@@ -44,7 +45,21 @@ namespace Albelio.Buddy.Stubs.WebApi
             }
         }
 
+        /// <summary>Suspends an account, as the moderators would.</summary>
+        public static bool SetSuspended(Guid webGuid, bool value)
+        {
+            lock (gate)
+            {
+                User u = Owner(webGuid);
+                if (u == null) return false;
+                u.Suspended = value;
+                return true;
+            }
+        }
+
         public static int ReportCount(Guid webGuid) { lock (gate) return CountOf(reports, webGuid); }
+
+        public static int CategoryUpdateCount(Guid webGuid) { lock (gate) return CountOf(categoryUpdates, webGuid); }
 
         private static int CountOf(Dictionary<Guid, int> map, Guid g) => map.TryGetValue(g, out int n) ? n : 0;
 
@@ -267,6 +282,7 @@ namespace Albelio.Buddy.Stubs.WebApi
             lock (gate)
             {
                 var mine = Checks(webGuid);
+                categoryUpdates[webGuid] = CountOf(categoryUpdates, webGuid) + (list?.Count ?? 0);
                 foreach (Category c in list ?? new List<Category>())
                 {
                     if (c == null || !Tree.Any(n => n.Id == c.Id)) continue;

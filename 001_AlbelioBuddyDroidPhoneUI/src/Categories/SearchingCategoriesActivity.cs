@@ -77,6 +77,7 @@ namespace Albelio.Buddy.Droid.Phone.UI.Categories
 
             TextView actionBarText = FindViewById<TextView>(Resource.Id.custom_navigationbar_label);
             actionBarText.Text = this.Intent.Extras.GetString("title");
+            this.Title = actionBarText.Text;
 
             int navigationBarHeight;
 

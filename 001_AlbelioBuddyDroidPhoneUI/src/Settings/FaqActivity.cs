@@ -55,7 +55,7 @@ namespace Albelio.Buddy.Droid.Phone.UI.Settings
 
             NavigationBarCommon.LoadNavigationBar(this, myWebGuid, this.adFree, out navigationBarHeight);
 
-            // The layout must contain a WebView with the id faqBrowser.
+            // The layout must contain a WebView with the id webview.
             WebView browser = this.FindViewById<WebView>(Resource.Id.webview);
 
             browser.Settings.JavaScriptEnabled = true;

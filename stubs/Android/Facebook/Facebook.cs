@@ -57,7 +57,12 @@ namespace Xamarin.Facebook
 
         public Session(Context context) { }
 
-        public static Session ActiveSession { get { lock (gate) return active; } set { lock (gate) active = value; } }
+        /// <summary>A new active session closes the one it replaces (as the SDK's setActiveSession does).</summary>
+        public static Session ActiveSession
+        {
+            get { lock (gate) return active; }
+            set { Session old; lock (gate) { old = active; active = value; } if (old != null && old != value) old.Close(); }
+        }
         public SessionState State { get; private set; } = SessionState.Created;
         public bool IsOpened => State == SessionState.Opened || State == SessionState.OpenedTokenUpdated;
         public bool IsClosed => State == SessionState.Closed || State == SessionState.ClosedLoginFailed;
@@ -87,7 +92,7 @@ namespace Xamarin.Facebook
             session.AddCallback(callback);
             if (token != null)
             {
-                session.SetState(SessionState.CreatedTokenLoaded, null);
+                session.State = SessionState.CreatedTokenLoaded;   // loaded as the session is built: no callback, only Opened calls back
                 session.AccessToken = token;
                 session.SetState(SessionState.Opened, null);
                 return session;
