@@ -87,7 +87,7 @@ namespace Android.Runtime
             lock (gate)
             {
                 stack.Clear(); dialogs.Clear(); toasts.Clear(); shownToasts.Clear(); lines.Clear(); errors.Clear(); services.Clear();
-                pending = null; background = 0; flushed = 0;
+                pending = null; flushed = 0;
             }
             OS.PowerManager.Reset();
             App = app;
