@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Text.Json;
 using Albelio.Buddy.Droid.Phone.UI;
 using Android.Runtime;
+using SkiaSharp;
 
 namespace Albelio.Buddy.Tests
 {
@@ -18,6 +19,15 @@ namespace Albelio.Buddy.Tests
             string dir = Path.Combine(Path.GetTempPath(), "buddy-test-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             return dir;
+        }
+
+        /// <summary>A plain JPEG of the given size, as a picked or uploaded photo.</summary>
+        public static byte[] Jpeg(int width, int height = 30)
+        {
+            using var bitmap = new SKBitmap(width, height);
+            bitmap.Erase(SKColors.Teal);
+            using var data = bitmap.Encode(SKEncodedImageFormat.Jpeg, 80);
+            return data.ToArray();
         }
 
         /// <summary>Starts the app; standInData is written as the STANDIN_DATA file when given.</summary>

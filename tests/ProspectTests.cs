@@ -12,6 +12,7 @@ using Android.Runtime;
 using Android.Widget;
 using SkiaSharp;
 using Xunit;
+using static Albelio.Buddy.Tests.AppHost;
 
 namespace Albelio.Buddy.Tests
 {
@@ -22,15 +23,6 @@ namespace Albelio.Buddy.Tests
         const int Chess = 32, Go = 33, Coffee = 42;
         const string NoOneLeft = "There is no one left to show.";
         private static readonly HttpClient http = new HttpClient();
-
-        /// <summary>A tiny JPEG; each photo slot gets its own width so the screen tells which one shows.</summary>
-        private static byte[] Jpeg(int width, int height = 30)
-        {
-            using var bitmap = new SKBitmap(width, height);
-            using (var canvas = new SKCanvas(bitmap)) canvas.Clear(SKColors.Teal);
-            using var data = bitmap.Encode(SKEncodedImageFormat.Jpeg, 80);
-            return data.ToArray();
-        }
 
         /// <summary>Signs up by email as the create screen does, slot i holding a (40 + 10 i) x 30 photo, and checks categories.</summary>
         private static async Task<User> NewUser(string first, int photos, params int[] categories)

@@ -15,6 +15,7 @@ using Android.Widget;
 using SkiaSharp;
 using Xamarin.Facebook;
 using Xunit;
+using static Albelio.Buddy.Tests.AppHost;
 using static Albelio.Buddy.Tests.WebApiFixture;
 
 namespace Albelio.Buddy.Tests
@@ -26,14 +27,6 @@ namespace Albelio.Buddy.Tests
         private static readonly Random random = new Random();
 
         private static string NewEmail() => "s" + Guid.NewGuid().ToString("N") + "@test.example";
-
-        private static byte[] Jpeg(int width, int height)
-        {
-            using var bitmap = new SKBitmap(width, height);
-            bitmap.Erase(SKColors.Teal);
-            using var data = bitmap.Encode(SKEncodedImageFormat.Jpeg, 80);
-            return data.ToArray();
-        }
 
         private static string JpegFile(int width, int height)
         {
