@@ -199,7 +199,6 @@ namespace Android.App
         public void SetIcon(Drawable icon) => Icon = icon;
         public void SetButton(string text, EventHandler<DialogClickEventArgs> handler) => buttons[(int)DialogButtonType.Positive] = (text, handler);
         public void SetButton2(string text, EventHandler<DialogClickEventArgs> handler) => buttons[(int)DialogButtonType.Negative] = (text, handler);
-        public void SetButton3(string text, EventHandler<DialogClickEventArgs> handler) => buttons[(int)DialogButtonType.Neutral] = (text, handler);
 
         public override string Describe()
         {

@@ -1,6 +1,6 @@
 // Stand-in for the Android system that hosts the app (the part of Android that Mono.Android talks to): the main
 // looper thread, the activity stack, dialogs and toasts on screen, results, broadcasts, services, and the
-// launcher's commands (DESIGN 2.1 "Start"). Tests and stubs/Launcher drive it in-process through Host.
+// launcher's commands. Tests and stubs/Launcher drive it in-process through Host.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -56,14 +56,13 @@ namespace Android.Runtime
         public static string PackageName { get; private set; } = "com.Albelio.Buddy.Droid.Phone";
         /// <summary>The app's private folder (Environment.SpecialFolder.Personal): BUDDY_DATA_DIR, else a new temp folder.</summary>
         public static string DataDir { get; private set; }
-        public static bool IsRunning => ui != null;
         public static bool OnUiThread => ui != null && Thread.CurrentThread == ui.Thread;
 
         /// <summary>The activity on top of the stack, or null.</summary>
         public static Activity Top { get { lock (gate) return stack.LastOrDefault(); } }
         public static IReadOnlyList<Activity> Activities { get { lock (gate) return stack.ToList(); } }
-        /// <summary>The dialog on top, or null.</summary>
-        public static Dialog OpenDialog { get { lock (gate) return dialogs.LastOrDefault(); } }
+        /// <summary>The top activity's dialog on top, or null: a covered activity's dialogs wait until it is on top again.</summary>
+        public static Dialog OpenDialog => TopDialogs().LastOrDefault();
         /// <summary>Every toast's text shown in this run, oldest first.</summary>
         public static IReadOnlyList<string> Toasts { get { lock (gate) return shownToasts.ToList(); } }
         static readonly List<string> shownToasts = new List<string>();
@@ -71,8 +70,6 @@ namespace Android.Runtime
         public static IReadOnlyList<Exception> Errors { get { lock (gate) return errors.ToList(); } }
         /// <summary>Wake locks held now: acquires minus releases.</summary>
         public static int WakeLocksHeld => OS.PowerManager.HeldWakeLocks;
-        /// <summary>True while a StartActivityForResult for something outside the app waits for its answer.</summary>
-        public static bool WaitingForResult => pending != null;
 
         // ---------------------------------------------------------------- run
 
@@ -283,7 +280,7 @@ namespace Android.Runtime
             if (d.IsShowing) return;
             lock (gate) dialogs.Add(d);
             d.IsShowing = true;
-            Emit(DescribeDialog(d));
+            if (d.Context == Top) Emit(DescribeDialog(d));
         }
 
         internal static void DismissDialog(Dialog d)
@@ -448,6 +445,7 @@ namespace Android.Runtime
                     if (!below.IsStarted) { below.PerformRestart(); below.PerformStart(); }
                     below.PerformResume();
                     Emit("← " + Name(below));
+                    foreach (var d in TopDialogs()) Emit(DescribeDialog(d));
                 }
                 else Emit("(no screen left: the app is closed)");
             }
@@ -742,9 +740,7 @@ namespace Android.Runtime
                 sb.AppendLine(Name(top));
                 PrintTree(sb, top.ContentRoot, "  ", false);
             }
-            List<Dialog> open;
-            lock (gate) open = dialogs.ToList();
-            foreach (var d in open) sb.AppendLine(DescribeDialog(d));
+            foreach (var d in TopDialogs()) sb.AppendLine(DescribeDialog(d));
             lock (gate)
             {
                 toasts.RemoveAll(t => t.Until < DateTime.UtcNow);
@@ -804,6 +800,9 @@ namespace Android.Runtime
             else if (hiddenByParent) sb.Append(" hidden");
             return sb.ToString();
         }
+
+        /// <summary>The top activity's open dialogs, oldest first.</summary>
+        static List<Dialog> TopDialogs() { lock (gate) return dialogs.Where(d => d.Context == stack.LastOrDefault()).ToList(); }
 
         static string DescribeDialog(Dialog d)
         {

@@ -62,7 +62,7 @@ namespace Java.Lang
 
 namespace Java.Net
 {
-    /// <summary>A web address; OpenConnection/OpenStream fetch it over real HTTP.</summary>
+    /// <summary>A web address; OpenConnection fetches it over real HTTP.</summary>
     public class URL : Java.Lang.Object
     {
         internal static readonly System.Net.Http.HttpClient Http = new System.Net.Http.HttpClient { Timeout = TimeSpan.FromSeconds(30) };
@@ -72,7 +72,6 @@ namespace Java.Net
             if (!Uri.TryCreate(spec, UriKind.Absolute, out uri)) throw new MalformedURLException("no protocol: " + spec);
         }
         public URLConnection OpenConnection() => new HttpURLConnection(uri);
-        public Stream OpenStream() => OpenConnection().InputStream;
         public override string ToString() => uri.ToString();
     }
 

@@ -244,8 +244,7 @@ namespace Android.Runtime
         {
             switch (s)
             {
-                case "match_parent":
-                case "fill_parent": return ViewGroup.LayoutParams.MatchParent;
+                case "match_parent": return ViewGroup.LayoutParams.MatchParent;
                 case "wrap_content": return ViewGroup.LayoutParams.WrapContent;
             }
             foreach (var (unit, factor) in new[] { ("dip", Density), ("dp", Density), ("sp", Density), ("px", 1f) })

@@ -60,7 +60,6 @@ namespace Android.Widget
             {
                 if (isChecked == value) return;
                 isChecked = value;
-                if (value && Parent is RadioGroup g) g.OnChildChecked(this);
             }
         }
         public virtual void Toggle() => Checked = !Checked;
@@ -104,16 +103,6 @@ namespace Android.Widget
     }
 
     public enum Orientation { Horizontal = 0, Vertical = 1 }
-
-    public class RadioGroup : LinearLayout
-    {
-        public RadioGroup(Context context) : base(context) { }
-        public RadioGroup(Context context, Util.IAttributeSet attrs) : base(context, attrs) { }
-        internal void OnChildChecked(CompoundButton chosen)
-        {
-            foreach (var r in Children.OfType<CompoundButton>()) if (r != chosen) r.Checked = false;
-        }
-    }
 
     public class FrameLayout : ViewGroup
     {

@@ -1,4 +1,4 @@
-// Stand-in for the device's launcher (DESIGN 2.1 "Start"): starts the app's [Application] and main activity on the
+// Stand-in for the device's launcher: starts the app's [Application] and main activity on the
 // Android host stand-in, prints what appeared, then runs one command a line from standard input until quit or EOF.
 using System;
 using System.Reflection;

@@ -400,11 +400,14 @@ namespace Albelio.Buddy.Droid.Phone.UI.Prospect
             base.OnPause();
         }
 
-        protected override void OnResume()
+        protected override async void OnResume()
         {
             if (bannerad != null)
                 bannerad.Resume();
             base.OnResume();
+            // Nobody was left to show: the search may have changed meanwhile, so ask again.
+            if (profileType == ProfileTypes.Prospect && me != null && profile == null)
+                await ShowProfile(await WebAPIContacter.GetAMatch(myWebGuid, me.SearchingWebGuid));
         }
 
         protected override void OnDestroy()

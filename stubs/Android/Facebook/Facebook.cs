@@ -75,7 +75,6 @@ namespace Xamarin.Facebook
         }
 
         public void AddCallback(IStatusCallback callback) { if (callback != null && !callbacks.Contains(callback)) callbacks.Add(callback); }
-        public void RemoveCallback(IStatusCallback callback) => callbacks.Remove(callback);
 
         /// <summary>
         /// Makes a new active session. A cached token opens it at once; otherwise, when allowLoginUI is set,
@@ -229,48 +228,30 @@ namespace Xamarin.Facebook.Model
     public interface IGraphObject
     {
         JSONObject InnerJSONObject { get; }
-        Java.Lang.Object GetProperty(string propertyName);
-    }
-
-    public interface IGraphLocation : IGraphObject
-    {
-        string City { get; }
-        string State { get; }
-        string Country { get; }
-        double Latitude { get; }
-        double Longitude { get; }
     }
 
     public interface IGraphPlace : IGraphObject
     {
-        string Id { get; }
         string Name { get; }
-        IGraphLocation Location { get; }
     }
 
     public interface IGraphUser : IGraphObject
     {
         string Id { get; }
-        string Name { get; }
         string FirstName { get; }
-        string MiddleName { get; }
         string LastName { get; }
-        string Link { get; }
-        string Username { get; }
         /// <summary>As Graph gives it: "MM/dd/yyyy" (or "MM/dd" when the year is private).</summary>
         string Birthday { get; }
         IGraphPlace Location { get; }
     }
 
     /// <summary>One Graph object over its JSON; missing properties read as null.</summary>
-    internal sealed class GraphObject : Java.Lang.Object, IGraphUser, IGraphPlace, IGraphLocation
+    internal sealed class GraphObject : Java.Lang.Object, IGraphUser, IGraphPlace
     {
         public GraphObject(JSONObject json) { InnerJSONObject = json; }
         public JSONObject InnerJSONObject { get; }
 
-        public Java.Lang.Object GetProperty(string name) => InnerJSONObject.Has(name) ? new Java.Lang.String(InnerJSONObject.GetString(name)) : null;
         string Text(string name) => InnerJSONObject.Has(name) ? InnerJSONObject.OptString(name) : null;
-        double Number(string name) => InnerJSONObject.Has(name) ? InnerJSONObject.GetDouble(name) : 0;
         GraphObject Child(string name)
         {
             try { return InnerJSONObject.Has(name) ? new GraphObject(InnerJSONObject.GetJSONObject(name)) : null; }
@@ -280,18 +261,9 @@ namespace Xamarin.Facebook.Model
         public string Id => Text("id");
         public string Name => Text("name");
         public string FirstName => Text("first_name");
-        public string MiddleName => Text("middle_name");
         public string LastName => Text("last_name");
-        public string Link => Text("link");
-        public string Username => Text("username");
         public string Birthday => Text("birthday");
-        public string City => Text("city");
-        public string State => Text("state");
-        public string Country => Text("country");
-        public double Latitude => Number("latitude");
-        public double Longitude => Number("longitude");
-        IGraphPlace IGraphUser.Location => Child("location");
-        IGraphLocation IGraphPlace.Location => Child("location");
+        public IGraphPlace Location => Child("location");
 
         public override string ToString() => "GraphObject{" + InnerJSONObject + "}";
     }

@@ -20,23 +20,13 @@ namespace Android.Gms.Maps
 
     public sealed class CameraUpdate : Java.Lang.Object
     {
-        readonly System.Func<CameraPosition, CameraPosition> apply;
-        readonly string description;
-        internal CameraUpdate(string description, System.Func<CameraPosition, CameraPosition> apply) { this.description = description; this.apply = apply; }
-        internal CameraPosition ApplyTo(CameraPosition current) => apply(current);
-        public override string ToString() => description;
+        internal CameraUpdate(CameraPosition position) { Position = position; }
+        internal CameraPosition Position { get; }
     }
 
     public static class CameraUpdateFactory
     {
-        public static CameraUpdate NewCameraPosition(CameraPosition position) =>
-            new CameraUpdate("position " + position, _ => position);
-        public static CameraUpdate NewLatLng(LatLng target) =>
-            new CameraUpdate("target " + target, c => new CameraPosition(target, c.Zoom, c.Tilt, c.Bearing));
-        public static CameraUpdate NewLatLngZoom(LatLng target, float zoom) =>
-            new CameraUpdate("target " + target + " zoom " + zoom, c => new CameraPosition(target, zoom, c.Tilt, c.Bearing));
-        public static CameraUpdate ZoomTo(float zoom) =>
-            new CameraUpdate("zoom " + zoom, c => new CameraPosition(c.Target, zoom, c.Tilt, c.Bearing));
+        public static CameraUpdate NewCameraPosition(CameraPosition position) => new CameraUpdate(position);
     }
 
     public sealed class GoogleMap : Java.Lang.Object
@@ -48,9 +38,6 @@ namespace Android.Gms.Maps
 
         /// <summary>Starts where the real map starts: 0,0 at zoom 2.</summary>
         public CameraPosition CameraPosition { get; private set; } = new CameraPosition(new LatLng(0, 0), 2, 0, 0);
-        /// <summary>Each camera move, in order ("move …" / "animate …").</summary>
-        public List<string> CameraMoves { get; } = new List<string>();
-        public IReadOnlyList<Marker> Markers => markers;
         internal Marker InfoWindowMarker { get; set; }
 
         public Marker AddMarker(MarkerOptions options)
@@ -68,8 +55,7 @@ namespace Android.Gms.Maps
             foreach (var m in markers.ToList()) m.Remove();
         }
 
-        public void MoveCamera(CameraUpdate update) { CameraPosition = update.ApplyTo(CameraPosition); CameraMoves.Add("move " + update); }
-        public void AnimateCamera(CameraUpdate update) { CameraPosition = update.ApplyTo(CameraPosition); CameraMoves.Add("animate " + update); }
+        public void MoveCamera(CameraUpdate update) => CameraPosition = update.Position;
 
         /// <summary>The line the host's screen prints for this map: camera, then each marker.</summary>
         public override string ToString() =>

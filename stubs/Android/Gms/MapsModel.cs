@@ -34,7 +34,6 @@ namespace Android.Gms.Maps.Model
         }
 
         public static Builder InvokeBuilder() => new Builder();
-        public static CameraPosition FromLatLngZoom(LatLng target, float zoom) => new CameraPosition(target, zoom, 0, 0);
 
         public override string ToString() =>
             string.Format(CultureInfo.InvariantCulture, "{0} zoom={1} tilt={2} bearing={3}", Target, Zoom, Tilt, Bearing);
