@@ -1,10 +1,16 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text.Json;
+using System.Threading.Tasks;
 using Albelio.Buddy.Droid.Phone.UI;
+using Albelio.Buddy.Portables.Business.Droid;
+using Albelio.Buddy.Portables.Models.Buddy;
+using Albelio.Buddy.Stubs.WebApi;
 using Android.Runtime;
 using SkiaSharp;
+using Xunit;
 
 namespace Albelio.Buddy.Tests
 {
@@ -40,6 +46,31 @@ namespace Albelio.Buddy.Tests
             Environment.SetEnvironmentVariable("STANDIN_DATA", dataFile);
             typeof(TutorialHelper).GetField("_currentTutorial", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             return Host.Start(typeof(LoginActivity).Assembly);
+        }
+
+        /// <summary>A first run: starts the app on a new (or the given, unused) data folder and answers the help question.</summary>
+        public static void StartApp(bool help = false, string dataDir = null, object standIn = null)
+        {
+            Assert.Contains("New to Friendit?", Start(dataDir, standIn));
+            Host.Execute(help ? "dialog Yes" : "dialog No");
+            if (help) Host.Execute("dialog OK");
+        }
+
+        /// <summary>
+        /// Signs up by email as the create screen does (password "pw1", 30 years old, Austin, TX), slot i holding a
+        /// (40 + 10 i) x 30 photo and the icon 10 n px square for n photos; checks the categories and confirms when asked.
+        /// </summary>
+        public static async Task<User> NewUser(string first = "Cy", int photos = 1, int[] categories = null, bool confirmed = false)
+        {
+            var user = new User { WebEmail = "u" + Guid.NewGuid().ToString("N") + "@test.example", Password = "pw1", FirstName = first, LastName = "Lee", City = "Austin",
+                State = "TX", Zip = 78701, Gender = "female", About = "About " + first, Birthday = DateTime.Today.AddYears(-30).AddDays(-1) };
+            for (int i = 0; i < photos; i++) user.PhotoDataDictionary[i] = Jpeg(40 + 10 * i);
+            if (photos > 0) user.PhotoIconData = Jpeg(10 * photos, 10 * photos);
+            User created = await WebAPIContacter.LoginWithFriendit(user, false);
+            if (categories != null)
+                await WebAPIContacter.UpdateCategories(categories.Select(id => new Category { Id = id, IsChecked = true }).ToList(), Category.CategoryType.Category, created.WebGuid);
+            if (confirmed) Store.Confirm(created.WebGuid);
+            return await WebAPIContacter.GetAUser(created.WebGuid, created.WebGuid);
         }
     }
 }

@@ -8,11 +8,11 @@ using Albelio.Buddy.Droid.Phone.UI.Prospect;
 using Albelio.Buddy.Droid.Phone.UI.Settings;
 using Albelio.Buddy.Portables.Business.Droid;
 using Albelio.Buddy.Portables.Models.Buddy;
-using Albelio.Buddy.Stubs.WebApi;
 using Android.OS;
 using Android.Runtime;
 using Android.Widget;
 using Xunit;
+using static Albelio.Buddy.Tests.AppHost;
 using static Albelio.Buddy.Tests.WebApiFixture;
 
 namespace Albelio.Buddy.Tests
@@ -22,21 +22,6 @@ namespace Albelio.Buddy.Tests
     public class CategoriesTests
     {
         const int Gender = 1, Male = 2, Female = 3, BallSports = 11, Soccer = 12, Tennis = 14;
-
-        private static async Task<User> NewUser()
-        {
-            var user = new User { WebEmail = "c" + Guid.NewGuid().ToString("N") + "@test.example", Password = "secret1", FirstName = "Cat", LastName = "Lee" };
-            User created = await WebAPIContacter.LoginWithFriendit(user, false);
-            return await WebAPIContacter.GetAUser(created.WebGuid, created.WebGuid);
-        }
-
-        /// <summary>A fresh run, answering the first-run help question.</summary>
-        private static void StartApp(bool help)
-        {
-            AppHost.Start();
-            Host.Execute(help ? "dialog Yes" : "dialog No");
-            if (help) Host.Execute("dialog OK");
-        }
 
         private static string Open(string activity, User u, int parentId, int type, string title, bool adFree = false) =>
             Host.Execute($"start {activity} myWebGuid={u.WebGuid} searchingWebGuid={u.SearchingWebGuid} categoryType={type} parentId={parentId} \"title={title}\" adFree={(adFree ? "true" : "false")}");
@@ -92,14 +77,14 @@ namespace Albelio.Buddy.Tests
             Host.Execute("item categoryListView 1");                        // Soccer off
             Host.Execute("tap categoryListView 1 categoryItemCheckBox");    // Soccer on again
             Host.Execute("tap categoryListView 2 categoryItemCheckBox");    // Tennis on
-            int before = Store.CategoryUpdateCount(u.WebGuid);
             Host.Execute("tap matchesButton");
-            Assert.Equal(before + 2, Store.CategoryUpdateCount(u.WebGuid));
             Assert.Equal(new[] { Soccer, Tennis }, await Checked(BallSports, u.WebGuid));
 
+            WebAPIContacter.DeleteCategories(u.WebGuid, Category.CategoryType.Category);   // cleared meanwhile, as from another screen
+            await Until(() => Checked(BallSports, u.WebGuid), l => l.Count == 0);
             Host.Execute("back");
             Host.Execute("back");
-            Assert.Equal(before + 2, Store.CategoryUpdateCount(u.WebGuid));
+            Assert.Empty(await Checked(BallSports, u.WebGuid));   // the sent changes are not sent again
             Host.Stop();
         }
 

@@ -16,6 +16,7 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using Xunit;
+using static Albelio.Buddy.Tests.AppHost;
 using static Albelio.Buddy.Tests.WebApiFixture;
 
 namespace Albelio.Buddy.Tests
@@ -26,36 +27,21 @@ namespace Albelio.Buddy.Tests
     {
         private const string FixedGuid = "B75E44E5-B626-4734-A2CA-0B43BF25BF65";
 
-        /// <summary>Signs up by email as the create screen does, with a side x side photo and its icon (a sixth of it).</summary>
-        private static Task<User> NewUser(string first, int side = 0)
-        {
-            var user = new User { WebEmail = "m" + Guid.NewGuid().ToString("N") + "@test.example", Password = "pw1", FirstName = first, LastName = "Lee" };
-            if (side > 0)
-            {
-                Bitmap photo = Bitmap.CreateBitmap(side, side, Bitmap.Config.Argb8888);
-                user.PhotoDataDictionary[0] = AndroidCommon.BitmapToByteArray(photo, 80, 1f);
-                user.PhotoIconData = AndroidCommon.BitmapToByteArray(photo, 80, 6f);
-            }
-            return WebAPIContacter.LoginWithFriendit(user, false).ContinueWith(t => WebAPIContacter.GetAUser(t.Result.WebGuid, t.Result.WebGuid)).Unwrap();
-        }
-
         private static async Task Match(User a, User b)
         {
             await WebAPIContacter.PutMatch(new Match { WebGuid = a.WebGuid, ProspectGuid = b.WebGuid, YesNoValue = true });
             await WebAPIContacter.PutMatch(new Match { WebGuid = b.WebGuid, ProspectGuid = a.WebGuid, YesNoValue = true });
         }
 
-        /// <summary>Max matches Amy (120 px photo), then Zoe (72 px); Amy wrote "Hi Max", Max answered. Opens Max's matches list; answers what the start showed.</summary>
+        /// <summary>Max matches Amy (two photos, a 20 px icon), then Zoe (one, a 10 px icon); Amy wrote "Hi Max", Max answered. Opens Max's matches list; answers what the start showed.</summary>
         private static async Task<(User Me, User Amy, User Zoe, string Shown)> OpenMatches(bool help = false, string dataDir = null)
         {
-            User me = await NewUser("Max"), amy = await NewUser("Amy", 120), zoe = await NewUser("Zoe", 72);
+            User me = await NewUser("Max", 0), amy = await NewUser("Amy", 2), zoe = await NewUser("Zoe", 1);
             await Match(me, amy);
             await Match(me, zoe);   // the server answers the newest first: Zoe, Amy
             await WebAPIContacter.PostMessage(new Message { From = amy.WebGuid, To = me.WebGuid, Text = "Hi Max" });
             await WebAPIContacter.PostMessage(new Message { From = me.WebGuid, To = amy.WebGuid, Text = "Hello Amy" });
-            AppHost.Start(dataDir);
-            Host.Execute(help ? "dialog Yes" : "dialog No");
-            if (help) Host.Execute("dialog OK");
+            StartApp(help, dataDir);
             return (me, amy, zoe, Host.Execute("start MatchesActivity myWebGuid=" + me.WebGuid));
         }
 
@@ -86,7 +72,7 @@ namespace Albelio.Buddy.Tests
             var (me, amy, zoe, _) = await OpenMatches();
             string screen = Host.Screen();
             Assert.Contains("row 0: ImageView matches_list_item_iv_photo image 20x20 | TextView matches_list_item_tv_name \"Amy Lee\"", screen);
-            Assert.Contains("row 1: ImageView matches_list_item_iv_photo image 12x12 | TextView matches_list_item_tv_name \"Zoe Lee\"", screen);
+            Assert.Contains("row 1: ImageView matches_list_item_iv_photo image 10x10 | TextView matches_list_item_tv_name \"Zoe Lee\"", screen);
             Assert.Same(Icon("chatBitmapRed"), Shown(Row(0).ChatImageView));     // Amy wrote: new messages
             Assert.Same(Icon("chatBitmapWhite"), Shown(Row(1).ChatImageView));
             Assert.All(new[] { 0, 1 }, i => Assert.Same(Icon("geoBitmapWhite"), Shown(Row(i).GeoEnableImageView)));
@@ -206,8 +192,7 @@ namespace Albelio.Buddy.Tests
             await Until(() => WebAPIContacter.GetAllowGps(me.WebGuid), l => l.Count == 1);
             await Until(() => WebAPIContacter.GetGps(me.WebGuid), g => g != null);
 
-            AppHost.Start();
-            Host.Execute("dialog No");
+            StartApp();
             Host.Execute("start AllowGpsActivity myWebGuid=" + me.WebGuid);
             string screen = Host.Screen();
             Assert.Contains("TextView title \"Allowed Gps\"", screen);
@@ -221,8 +206,7 @@ namespace Albelio.Buddy.Tests
         {
             WebAPIContacter.PutGps(new Gps { WebGuid = Guid.Parse(FixedGuid), Latitude = 50.38, Longitude = 2.77 });
             await Until(() => WebAPIContacter.GetGps(Guid.Parse(FixedGuid)), g => g != null);
-            AppHost.Start();
-            Host.Execute("dialog No");
+            StartApp();
             Host.Execute("start TabbedActivity");
             string screen = Host.Screen();
             Assert.Contains("AdView banner", screen);
@@ -242,9 +226,8 @@ namespace Albelio.Buddy.Tests
         [Fact]
         public async Task UrlLoaderShowsThePlaceholderFirstAndTheNewestRequestForAViewWins()
         {
-            User amy = await NewUser("Amy", 120), zoe = await NewUser("Zoe", 72);
-            AppHost.Start();
-            Host.Execute("dialog No");
+            User amy = await NewUser("Amy", 2), zoe = await NewUser("Zoe", 1);
+            StartApp();
             var cache = new Bitmap[2];
             Bitmap placeholder = Bitmap.CreateBitmap(64, 64, Bitmap.Config.Argb8888);
             ImageView view = Host.OnUi(() =>
@@ -256,7 +239,7 @@ namespace Albelio.Buddy.Tests
             });
             Assert.Same(placeholder, Shown(view));
             Bitmap shown = await Until(() => Task.FromResult(Shown(view)), b => b != placeholder);
-            Assert.Equal((12, 12), (shown.Width, shown.Height));   // Zoe's icon, not Amy's (20 px)
+            Assert.Equal((10, 10), (shown.Width, shown.Height));   // Zoe's icon, not Amy's (20 px)
             Assert.Null(cache[0]);
             Assert.Same(shown, cache[1]);
             Host.Stop();

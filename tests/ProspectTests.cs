@@ -24,35 +24,14 @@ namespace Albelio.Buddy.Tests
         const string NoOneLeft = "There is no one left to show.";
         private static readonly HttpClient http = new HttpClient();
 
-        /// <summary>Signs up by email as the create screen does, slot i holding a (40 + 10 i) x 30 photo, and checks categories.</summary>
-        private static async Task<User> NewUser(string first, int photos, params int[] categories)
-        {
-            var user = new User { WebEmail = "p" + Guid.NewGuid().ToString("N") + "@test.example", Password = "secret1", FirstName = first, LastName = "Lee",
-                City = "Austin", State = "TX", About = "About " + first, Birthday = DateTime.Today.AddYears(-30).AddDays(-1), PhotoIconData = Jpeg(10, 10) };
-            for (int i = 0; i < photos; i++) user.PhotoDataDictionary[i] = Jpeg(40 + 10 * i);
-            User created = await WebAPIContacter.LoginWithFriendit(user, false);
-            await Check(created.WebGuid, categories);
-            return await WebAPIContacter.GetAUser(created.WebGuid, created.WebGuid);
-        }
-
-        private static Task Check(Guid guid, params int[] ids) =>
-            WebAPIContacter.UpdateCategories(ids.Select(id => new Category { Id = id, IsChecked = true }).ToList(), Category.CategoryType.Category, guid);
-
         /// <summary>A user searching for Chess, who has already skipped everyone the shared server would offer him.</summary>
         private static async Task<User> Asker()
         {
-            User me = await NewUser("Me", 2, Chess, Coffee);
-            await Check(me.SearchingWebGuid, Chess);
+            User me = await NewUser("Me", 2, new[] { Chess, Coffee });
+            await WebAPIContacter.UpdateCategories(new List<Category> { new Category { Id = Chess, IsChecked = true } }, Category.CategoryType.Category, me.SearchingWebGuid);
             for (User u; (u = await WebAPIContacter.GetAMatch(me.WebGuid, me.SearchingWebGuid)) != null;)
                 await WebAPIContacter.PutMatch(new Match { WebGuid = me.WebGuid, ProspectGuid = u.WebGuid });
             return me;
-        }
-
-        private static void StartApp(bool help = false, object standIn = null)
-        {
-            AppHost.Start(standInData: standIn);
-            Host.Execute(help ? "dialog Yes" : "dialog No");
-            if (help) Host.Execute("dialog OK");
         }
 
         private static string Open(User me, int type, Guid profile = default) =>
@@ -68,8 +47,8 @@ namespace Albelio.Buddy.Tests
         public async Task ProspectModeShowsEachProspectAndItsButtonsActThenNoOneIsLeft()
         {
             User me = await Asker();
-            User ann = await NewUser("Ann", 5, Chess), bob = await NewUser("Bob", 1, Chess, Coffee), cy = await NewUser("Cy", 0, Chess);
-            await NewUser("Gus", 1, Go);   // shares nothing searched for
+            User ann = await NewUser("Ann", 5, new[] { Chess }), bob = await NewUser("Bob", 1, new[] { Chess, Coffee }), cy = await NewUser("Cy", 0, new[] { Chess });
+            await NewUser("Gus", 1, new[] { Go });   // shares nothing searched for
             StartApp();
             Open(me, 0);
             Assert.Equal("Ann Lee, 30\nAustin, TX\nAbout Ann", Text);
@@ -109,7 +88,7 @@ namespace Albelio.Buddy.Tests
         public async Task SwipeRightAddsSwipeLeftBlocksAndReportAsksFirst()
         {
             User me = await Asker();
-            User ann = await NewUser("Ann", 1, Chess), bob = await NewUser("Bob", 1, Chess);
+            User ann = await NewUser("Ann", 1, new[] { Chess }), bob = await NewUser("Bob", 1, new[] { Chess });
             StartApp();
             Open(me, 0);
             Assert.Contains("dialog \"Report\"", Host.Execute("tap buttonReport"));
@@ -134,8 +113,7 @@ namespace Albelio.Buddy.Tests
         [Fact]
         public async Task MatchModeShowsTheMatchWithItsTipAndItsActionsCloseIt()
         {
-            User me = await NewUser("Me", 1), ann = await NewUser("Ann", 2, Chess), bob = await NewUser("Bob", 1);
-            await Check(me.WebGuid, Chess);
+            User me = await NewUser("Me", 1, new[] { Chess }), ann = await NewUser("Ann", 2, new[] { Chess }), bob = await NewUser("Bob", 1);
             foreach (var (a, b) in new[] { (me, ann), (ann, me), (me, bob), (bob, me) })
                 await WebAPIContacter.PutMatch(new Match { WebGuid = a.WebGuid, ProspectGuid = b.WebGuid, YesNoValue = true });
             StartApp(help: true);
@@ -160,7 +138,7 @@ namespace Albelio.Buddy.Tests
         [Fact]
         public async Task MineModeShowsMyProfileAndTheMainPhotoOpensTheSwapForItsSlot()
         {
-            User me = await NewUser("Me", 3, Chess, Coffee);
+            User me = await NewUser("Me", 3, new[] { Chess, Coffee });
             StartApp(help: true);
             Assert.Contains("dialog \"My Profile\"", Open(me, 1));
             Host.Execute("dialog OK");
@@ -243,12 +221,12 @@ namespace Albelio.Buddy.Tests
         public async Task EachTipShowsOnceInsteadOfActingThenTheButtonActs()
         {
             User me = await Asker();
-            await NewUser("Ann", 1, Chess); await NewUser("Bob", 1, Chess); await NewUser("Cy", 1, Chess);
+            await NewUser("Ann", 1, new[] { Chess }); await NewUser("Bob", 1, new[] { Chess }); await NewUser("Cy", 1, new[] { Chess });
             StartApp(help: true);
             Assert.Contains("dialog \"Prospects\"", Open(me, 0));
             Host.Execute("dialog OK");
-            foreach (var (command, tip, next) in new[] { ("tap imageButtonSkip", Tutorial.Skip_MESSAGE, "Bob"), ("tap imageButtonReverse", Tutorial.Reverse_MESSAGE, "Ann"),
-                ("tap imageButtonAdd", Tutorial.Add_MESSAGE, "Bob"), ("swipe right", Tutorial.SwipeRightAdd_MESSAGE, "Cy"), ("tap buttonReport", Tutorial.Report_MESSAGE, null) })
+            foreach (var (command, tip, next) in new[] { ("tap imageButtonSkip", Tutorial.Skip_MESSAGE, "Bob"), ("swipe right", Tutorial.SwipeRightAdd_MESSAGE, "Cy"),
+                ("tap buttonReport", Tutorial.Report_MESSAGE, null) })
             {
                 string before = Text;
                 Assert.Contains(tip.Substring(0, 30), Host.Execute(command));

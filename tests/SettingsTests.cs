@@ -25,8 +25,7 @@ namespace Albelio.Buddy.Tests
         {
             string id = new Random().NextInt64(1, long.MaxValue).ToString();
             var me = new { id, email = "fb" + id + "@test.example", first_name = "Bob", last_name = "Ray", birthday = "05/06/1991", gender = "male" };
-            AppHost.Start(dataDir, new { facebook = new System.Collections.Generic.Dictionary<string, object> { ["me"] = me, [id + "/albums"] = new { data = new object[0] } } });
-            Host.Execute("dialog No");
+            AppHost.StartApp(dataDir: dataDir, standIn: new { facebook = new System.Collections.Generic.Dictionary<string, object> { ["me"] = me, [id + "/albums"] = new { data = new object[0] } } });
             Host.Execute("tap facebookBtn");
             Assert.Contains("ProspectActivity", Host.Execute("dialog Later"));
             return (await WebAPIContacter.GetFacebook(new User { FacebookId = long.Parse(id) })).WebGuid;
@@ -35,9 +34,8 @@ namespace Albelio.Buddy.Tests
         /// <summary>Starts the app on a fresh data folder and opens Settings for a new user.</summary>
         private static async Task<Guid> OpenSettings(bool adFree)
         {
-            AppHost.Start();
-            Host.Execute("dialog No");
-            User user = await WebAPIContacter.LoginWithFriendit(new User { WebEmail = "s" + Guid.NewGuid().ToString("N") + "@test.example", Password = "pw1", FirstName = "Ann", LastName = "Lee", Gender = "Female" }, false);
+            AppHost.StartApp();
+            User user = await AppHost.NewUser("Ann");
             Assert.Contains("SettingsActivity", Host.Execute("start SettingsActivity myWebGuid=" + user.WebGuid + " adFree=" + (adFree ? "true" : "false")));
             return user.WebGuid;
         }

@@ -35,17 +35,6 @@ namespace Albelio.Buddy.Tests
             return path;
         }
 
-        /// <summary>An email account with one photo, stored as the create screen would; confirmed when asked.</summary>
-        private static async Task<User> NewUser(bool confirmed)
-        {
-            var user = new User { WebEmail = NewEmail(), Password = "pw1", FirstName = "Cy", LastName = "Doe", City = "Austin", State = "TX",
-                Zip = 78701, Gender = "female", About = "Hiker", Birthday = new DateTime(1990, 4, 15), PhotoIconData = Jpeg(20, 15) };
-            user.PhotoDataDictionary[0] = Jpeg(120, 90);
-            User created = await WebAPIContacter.LoginWithFriendit(user, false);
-            if (confirmed) Store.Confirm(created.WebGuid);
-            return await WebAPIContacter.GetAUser(created.WebGuid, created.WebGuid);
-        }
-
         private static readonly Dictionary<string, double[]> places = new Dictionary<string, double[]>
         {
             ["Austin, Texas 0"] = new[] { 30.27, -97.74 }, ["Dallas, TX 75201"] = new[] { 32.78, -96.8 },
@@ -80,24 +69,16 @@ namespace Albelio.Buddy.Tests
 
         private static T Extra<T>(Func<Android.Content.Intent, T> read) => read(Host.Top.Intent);
 
-        private static string StartSkippingHelp(string dataDir = null, object data = null)
-        {
-            Assert.Contains("New to Friendit?", AppHost.Start(dataDir, data));
-            return Host.Execute("dialog No");
-        }
-
         private static void Type(string id, string text) => Assert.Equal("", Host.Execute("type " + id + " " + text));
 
         [Fact]
         public async Task FacebookSignInSendsPhotosAndLocationThenSignsInAgainAtStart()
         {
             long fbId = NewFacebookId();
-            string photoUrl = (await NewUser(true)).Photos[0];
+            string photoUrl = (await NewUser()).Photos[0];
             string dataDir = AppHost.NewDataDir();
             ClearFacebookToken();
-            AppHost.Start(dataDir, FacebookData(fbId, "fay" + fbId + "@fb.example", photoUrl));
-            Host.Execute("dialog Yes");
-            Host.Execute("dialog OK");
+            StartApp(help: true, dataDir, FacebookData(fbId, "fay" + fbId + "@fb.example", photoUrl));
             Assert.Contains("dialog \"Facebook\"", Host.Execute("tap facebookBtn"));
             string shown = Host.Execute("dialog OK");
             Assert.Contains("→ LoginActivity \"Facebook\" (finished at once)", shown);
@@ -135,7 +116,7 @@ namespace Albelio.Buddy.Tests
         {
             long fbId = NewFacebookId();
             ClearFacebookToken();
-            StartSkippingHelp(null, FacebookData(fbId, ""));
+            StartApp(standIn: FacebookData(fbId, ""));
             Assert.Contains("There is no valid email address", Host.Execute("tap facebookBtn"));
             string retry = Host.Execute("dialog OK");
             Assert.Contains("→ LoginActivity \"Facebook\"", retry);
@@ -143,14 +124,14 @@ namespace Albelio.Buddy.Tests
             Assert.Contains("(no screen left: the app is closed)", Host.Execute("dialog Exit"));
             Assert.Null(Store.FindFacebook(fbId));
 
-            StartSkippingHelp(null, new { facebook = new { } });
+            StartApp(standIn: new { facebook = new { } });
             Assert.Contains("Friendit uses the Facebook SDK", Host.Execute("tap facebookBtn"));
             Host.Execute("dialog OK");
             Assert.Contains("frienditBtn \"Friendit Login\"\n", Host.Screen() + "\n");
 
             User fb = await WebAPIContacter.LoginWithFacebook(new User { FacebookId = fbId, FirstName = "Fay", LastName = "Bell" });
             Store.SetSuspended(fb.WebGuid, true);
-            StartSkippingHelp(null, FacebookData(fbId, "fay@fb.example"));
+            StartApp(standIn: FacebookData(fbId, "fay@fb.example"));
             Assert.Contains("Your account is Suspended", Host.Execute("tap facebookBtn"));
             Assert.Equal(Android.Views.ViewStates.Invisible, ViewStatesOf("facebookBtn"));
             Host.Execute("dialog OK");
@@ -166,9 +147,9 @@ namespace Albelio.Buddy.Tests
         [Fact]
         public async Task EmailSignInSavesCredentialsAndSignsInAgainAtStart()
         {
-            User user = await NewUser(true);
+            User user = await NewUser(confirmed: true);
             string dataDir = AppHost.NewDataDir();
-            StartSkippingHelp(dataDir);
+            StartApp(dataDir: dataDir);
             Host.Execute("tap frienditBtn");
             Type("EmailEditText", user.WebEmail);
             Type("PasswordEditText", "pw1");
@@ -192,9 +173,9 @@ namespace Albelio.Buddy.Tests
         [Fact]
         public async Task EmailSignInAlertsForBadInputWrongPasswordPendingAndSuspended()
         {
-            User pending = await NewUser(false), suspended = await NewUser(true), confirmed = await NewUser(true);
+            User pending = await NewUser(), suspended = await NewUser(confirmed: true), confirmed = await NewUser(confirmed: true);
             Store.SetSuspended(suspended.WebGuid, true);
-            StartSkippingHelp();
+            StartApp();
             Host.Execute("tap frienditBtn");
 
             Type("EmailEditText", "not-an-email");
@@ -231,8 +212,8 @@ namespace Albelio.Buddy.Tests
         [Fact]
         public async Task ForgotPasswordMailsThePasswordForAValidEmailOnly()
         {
-            User user = await NewUser(true);
-            StartSkippingHelp();
+            User user = await NewUser(confirmed: true);
+            StartApp();
             Host.Execute("tap frienditBtn");
             Type("EmailEditText", user.WebEmail);
             Assert.Contains("dialog \"Password Alert\"", Host.Execute("tap ForgotPasswordButton"));
@@ -262,7 +243,7 @@ namespace Albelio.Buddy.Tests
         public async Task CreateAccountStoresTheFormAndPhotosUnconfirmed()
         {
             string email = NewEmail();
-            StartSkippingHelp();
+            StartApp();
             Host.Execute("tap frienditBtn");
             Assert.Contains("→ FrienditCreateActivity", Host.Execute("tap CreateButton"));
             FillCreateForm(email, email);
@@ -300,8 +281,8 @@ namespace Albelio.Buddy.Tests
         [Fact]
         public async Task CreateAccountNamesAFaultWithANewCaptchaAndRefusesAnExistingEmail()
         {
-            User existing = await NewUser(true);
-            StartSkippingHelp();
+            User existing = await NewUser(confirmed: true);
+            StartApp();
             Host.Execute("tap frienditBtn");
             Host.Execute("tap CreateButton");
             string email = NewEmail();
@@ -323,12 +304,12 @@ namespace Albelio.Buddy.Tests
         [Fact]
         public async Task EditProfileFillsTheFormAndUpdatesTheAccountThenSendsTheLocation()
         {
-            User user = await NewUser(true);
-            StartSkippingHelp(null, new { places });
+            User user = await NewUser(confirmed: true);
+            StartApp(standIn: new { places });
             Assert.Contains("→ FrienditEditActivity", Host.Execute("start FrienditEditActivity myWebGuid=" + user.WebGuid));
             string screen = Host.Screen();
             foreach (string line in new[] { "editTextFirst \"Cy\"", "editTextCity \"Austin\"", "spinnerState \"TX\"", "editTextZip \"78701\"",
-                "editTextBlurb \"Hiker\"", "radioButtonGenderFemale [x]", "profilePhoto1 image 120x90", "editTextEmail \"\" gone", "submitButton \"Update Profile\"" })
+                "editTextBlurb \"About Cy\"", "radioButtonGenderFemale [x]", "profilePhoto1 image 40x30", "editTextEmail \"\" gone", "submitButton \"Update Profile\"" })
                 Assert.Contains(line, screen);
 
             Type("editTextFirst", "Cyd");

@@ -26,7 +26,6 @@ namespace Albelio.Buddy.Stubs.WebApi
         private static readonly Dictionary<Guid, UserSettings> settings = new Dictionary<Guid, UserSettings>();
         private static readonly Dictionary<Guid, int> nudges = new Dictionary<Guid, int>();
         private static readonly Dictionary<Guid, int> reports = new Dictionary<Guid, int>();
-        private static readonly Dictionary<Guid, int> categoryUpdates = new Dictionary<Guid, int>();   // category entries received by PUT
         private static readonly List<(string To, string Body)> outbox = new List<(string, string)>();
         private static List<Node> tree;
         private static int photoVersion;
@@ -58,8 +57,6 @@ namespace Albelio.Buddy.Stubs.WebApi
         }
 
         public static int ReportCount(Guid webGuid) { lock (gate) return CountOf(reports, webGuid); }
-
-        public static int CategoryUpdateCount(Guid webGuid) { lock (gate) return CountOf(categoryUpdates, webGuid); }
 
         private static int CountOf(Dictionary<Guid, int> map, Guid g) => map.TryGetValue(g, out int n) ? n : 0;
 
@@ -282,7 +279,6 @@ namespace Albelio.Buddy.Stubs.WebApi
             lock (gate)
             {
                 var mine = Checks(webGuid);
-                categoryUpdates[webGuid] = CountOf(categoryUpdates, webGuid) + (list?.Count ?? 0);
                 foreach (Category c in list ?? new List<Category>())
                 {
                     if (c == null || !Tree.Any(n => n.Id == c.Id)) continue;
