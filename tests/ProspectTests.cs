@@ -111,6 +111,24 @@ namespace Albelio.Buddy.Tests
         }
 
         [Fact]
+        public async Task NoOneLeftAsksAgainWhenTheSearchChangedOnTheWayBack()
+        {
+            User me = await Asker();
+            await NewUser("Gia", 1, new[] { Go });
+            StartApp();
+            Open(me, 0);
+            Assert.StartsWith(NoOneLeft, Text);
+            Host.Execute("tap templatesButton");
+            Host.Execute("item lvCategories 1");   // Games
+            Host.Execute("item lvCategories 0");   // Board Games
+            Host.Execute("tap lvCategories 1 categoryItemCheckBox");   // Go
+            for (int i = 0; i < 3; i++) Host.Execute("back");
+            Assert.DoesNotContain(NoOneLeft, Text);
+            Assert.Empty(Host.Errors);
+            Host.Stop();
+        }
+
+        [Fact]
         public async Task MatchModeShowsTheMatchWithItsTipAndItsActionsCloseIt()
         {
             User me = await NewUser("Me", 1, new[] { Chess }), ann = await NewUser("Ann", 2, new[] { Chess }), bob = await NewUser("Bob", 1);
