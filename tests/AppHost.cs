@@ -67,10 +67,13 @@ namespace Albelio.Buddy.Tests
             for (int i = 0; i < photos; i++) user.PhotoDataDictionary[i] = Jpeg(40 + 10 * i);
             if (photos > 0) user.PhotoIconData = Jpeg(10 * photos, 10 * photos);
             User created = await WebAPIContacter.LoginWithFriendit(user, false);
-            if (categories != null)
-                await WebAPIContacter.UpdateCategories(categories.Select(id => new Category { Id = id, IsChecked = true }).ToList(), Category.CategoryType.Category, created.WebGuid);
+            if (categories != null) await CheckOn(created.WebGuid, categories);
             if (confirmed) Store.Confirm(created.WebGuid);
             return await WebAPIContacter.GetAUser(created.WebGuid, created.WebGuid);
         }
+
+        /// <summary>Checks the categories for a user's own or searching guid, as the category screens do.</summary>
+        public static Task CheckOn(Guid guid, params int[] ids) =>
+            WebAPIContacter.UpdateCategories(ids.Select(id => new Category { Id = id, IsChecked = true }).ToList(), Category.CategoryType.Category, guid);
     }
 }

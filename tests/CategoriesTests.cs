@@ -34,9 +34,6 @@ namespace Albelio.Buddy.Tests
         private static async Task<List<int>> Checked(int parentId, Guid guid) =>
             (await WebAPIContacter.GetCategories(parentId, Category.CategoryType.Category, guid)).Where(c => c.IsChecked).Select(c => c.Id).ToList();
 
-        private static Task CheckOn(Guid guid, params int[] ids) =>
-            WebAPIContacter.UpdateCategories(ids.Select(id => new Category { Id = id, IsChecked = true }).ToList(), Category.CategoryType.Category, guid);
-
         [Fact]
         public async Task MyCategoriesBrowseToggleSaveOnPauseAndBack()
         {

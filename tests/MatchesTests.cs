@@ -230,14 +230,15 @@ namespace Albelio.Buddy.Tests
             StartApp();
             var cache = new Bitmap[2];
             Bitmap placeholder = Bitmap.CreateBitmap(64, 64, Bitmap.Config.Argb8888);
-            ImageView view = Host.OnUi(() =>
+            // Read on the UI thread in the same turn: a download can finish before the test thread looks.
+            (ImageView view, Bitmap first) = Host.OnUi(() =>
             {
                 var v = new ImageView(Host.Top);
                 BitmapWorkerTaskUrlConcurrency.LoadBitmap(amy.PhotoIconUrl, v, placeholder, cache, 0);
                 BitmapWorkerTaskUrlConcurrency.LoadBitmap(zoe.PhotoIconUrl, v, placeholder, cache, 1);
-                return v;
+                return (v, Shown(v));
             });
-            Assert.Same(placeholder, Shown(view));
+            Assert.Same(placeholder, first);
             Bitmap shown = await Until(() => Task.FromResult(Shown(view)), b => b != placeholder);
             Assert.Equal((10, 10), (shown.Width, shown.Height));   // Zoe's icon, not Amy's (20 px)
             Assert.Null(cache[0]);

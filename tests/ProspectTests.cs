@@ -28,7 +28,7 @@ namespace Albelio.Buddy.Tests
         private static async Task<User> Asker()
         {
             User me = await NewUser("Me", 2, new[] { Chess, Coffee });
-            await WebAPIContacter.UpdateCategories(new List<Category> { new Category { Id = Chess, IsChecked = true } }, Category.CategoryType.Category, me.SearchingWebGuid);
+            await CheckOn(me.SearchingWebGuid, Chess);
             for (User u; (u = await WebAPIContacter.GetAMatch(me.WebGuid, me.SearchingWebGuid)) != null;)
                 await WebAPIContacter.PutMatch(new Match { WebGuid = me.WebGuid, ProspectGuid = u.WebGuid });
             return me;
