@@ -65,7 +65,7 @@ namespace Albelio.Buddy.Tests
             Assert.Equal(mails + 1, WebApiServer.Outbox.Count(m => m.To == email));
 
             user.FirstName = "Anna"; user.City = "Austin"; user.Zip = 78701; user.Password = "secret2";
-            WebAPIContacter.PutFriendit(user);
+            Assert.True(await WebAPIContacter.PutFriendit(user));
             User edited = await Until(() => WebAPIContacter.GetAUser(user.WebGuid, user.WebGuid), u => u.FirstName == "Anna");
             Assert.Equal(("Anna", "Lee", "Austin", 78701), (edited.FirstName, edited.LastName, edited.City, edited.Zip));
             Assert.True((await Login(email, "secret2")).PasswordMatch);

@@ -129,6 +129,11 @@ namespace Albelio.Buddy.Tests
             Host.Execute("tap listView 0 matches_list_item_iv_geo_enable");
             Assert.Same(Icon("geoBitmapWhite"), Shown(Row(0).GeoEnableImageView));
             Assert.Empty(await Until(() => WebAPIContacter.GetAllowGps(amy.WebGuid), l => l.Count == 0));
+            string url = Environment.GetEnvironmentVariable("BUDDY_WEBAPI_URL");
+            Environment.SetEnvironmentVariable("BUDDY_WEBAPI_URL", "http://127.0.0.1:9/");   // network down: the toggle is not sent
+            Host.Execute("tap listView 0 matches_list_item_iv_geo_enable");
+            Environment.SetEnvironmentVariable("BUDDY_WEBAPI_URL", url);
+            Assert.Empty(Host.Errors);
             Host.Stop();
         }
 

@@ -305,11 +305,16 @@ namespace Albelio.Buddy.Tests
         public async Task EditProfileFillsTheFormAndUpdatesTheAccountThenSendsTheLocation()
         {
             User user = await NewUser(confirmed: true);
+            var upload = new User { WebGuid = user.WebGuid };
+            upload.PhotoDataDictionary[3] = Jpeg(70);   // slots 0 and 3 only
+            await WebAPIContacter.PutUpdatedPhoto(upload);
             StartApp(standIn: new { places });
+            Host.Execute("start FrienditEditActivity myWebGuid=" + Guid.NewGuid());   // no such account: the form stays blank
+            Assert.Contains("← LoginActivity", Host.Execute("back"));
             Assert.Contains("→ FrienditEditActivity", Host.Execute("start FrienditEditActivity myWebGuid=" + user.WebGuid));
             string screen = Host.Screen();
             foreach (string line in new[] { "editTextFirst \"Cy\"", "editTextCity \"Austin\"", "spinnerState \"TX\"", "editTextZip \"78701\"",
-                "editTextBlurb \"About Cy\"", "radioButtonGenderFemale [x]", "profilePhoto1 image 40x30", "editTextEmail \"\" gone", "submitButton \"Update Profile\"" })
+                "editTextBlurb \"About Cy\"", "radioButtonGenderFemale [x]", "profilePhoto1 image 40x30", "profilePhoto4 image 70x30", "editTextEmail \"\" gone", "submitButton \"Update Profile\"" })
                 Assert.Contains(line, screen);
 
             Type("editTextFirst", "Cyd");
@@ -318,9 +323,14 @@ namespace Albelio.Buddy.Tests
             Type("editTextPassword", "pw2");
             Type("editTextPasswordConfirm", "pw2");
             Type("editCaptcha", Captcha());
+            string url = Environment.GetEnvironmentVariable("BUDDY_WEBAPI_URL");
+            Environment.SetEnvironmentVariable("BUDDY_WEBAPI_URL", "http://127.0.0.1:9/");   // network down
+            Assert.Contains("toast \"Profile not updated, please try again.\"", Host.Execute("tap submitButton"));
+            Environment.SetEnvironmentVariable("BUDDY_WEBAPI_URL", url);
+            Assert.Empty(Host.Errors);
             Assert.Contains("dialog \"Profile Updated\"", Host.Execute("tap submitButton"));
             User edited = await Until(() => WebAPIContacter.GetAUser(user.WebGuid, user.WebGuid), u => u.FirstName == "Cyd");
-            Assert.Equal(("Cyd", "Dallas", 75201, "TX", "female", 1), (edited.FirstName, edited.City, edited.Zip, edited.State, edited.Gender, edited.Photos.Count));
+            Assert.Equal(("Cyd", "Dallas", 75201, "TX", "female", 2), (edited.FirstName, edited.City, edited.Zip, edited.State, edited.Gender, edited.Photos.Count));
             Assert.True((await WebAPIContacter.LoginWithFriendit(new User { WebEmail = user.WebEmail, Password = "pw2" }, false)).PasswordMatch);
 
             Assert.Contains("dialog \"Categories\"", Host.Execute("dialog OK"));

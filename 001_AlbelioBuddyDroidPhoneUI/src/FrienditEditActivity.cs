@@ -201,7 +201,7 @@ namespace Albelio.Buddy.Droid.Phone.UI
 			// of 8 px gives 120 px.
 			submitButton.LayoutParameters.Height = Settings.MasterPhoneSettings.GetMargin(dm)*15;
 
-			submitButton.Click += delegate(object sender, EventArgs args) {
+			submitButton.Click += async delegate(object sender, EventArgs args) {
 				HideKeyboard (editTextPassword);
 				HideKeyboard (editTextPasswordConfirm);
 				HideKeyboard (editTextFirst);
@@ -244,9 +244,12 @@ namespace Albelio.Buddy.Droid.Phone.UI
 				} else {
 					submitButton.Text = "Altering account... please wait.";
 					submitButton.Enabled = false;
-					// The call is not awaited, so the "Profile Updated" dialog appears without
-					// waiting for the server's reply.
-					Albelio.Buddy.Portables.Business.Droid.WebAPIContacter.PutFriendit (user);
+					if (!await Albelio.Buddy.Portables.Business.Droid.WebAPIContacter.PutFriendit (user)) {
+						submitButton.Text = "Update Profile";
+						submitButton.Enabled = true;
+						Toast.MakeText (this, "Profile not updated, please try again.", ToastLength.Long).Show ();
+						return;
+					}
 
 					var alert = new AlertDialog.Builder (this).Create ();
 					alert.SetTitle ("Profile Updated");
@@ -284,6 +287,9 @@ namespace Albelio.Buddy.Droid.Phone.UI
 			};
 			Toast.MakeText(this, "Fetching Account...", ToastLength.Long).Show ();
 			var userFromServer = await Albelio.Buddy.Portables.Business.Droid.WebAPIContacter.GetAUser(myWebGuid,myWebGuid);
+			if (userFromServer == null) {
+				return;
+			}
 			this.user = userFromServer;
 
 
@@ -307,10 +313,7 @@ namespace Albelio.Buddy.Droid.Phone.UI
 			date = user.Birthday;
 			UpdateDisplay ();
 
-			// The loop runs over the first Photos.Count slot numbers, so with keys 0 and 3 only,
-			// Count is 2 and slot 3 is never loaded. Slots above 4 would overflow the five-element
-			// arrays.
-			for (int i = 0; i < user.Photos.Count; i++) {
+			for (int i = 0; i < photoImageViews.Length; i++) {
 				if (user.Photos.ContainsKey (i)) {
 					var bitmap = await AndroidCommon.GetImageFromUrlAsync (user.Photos [i]);
 					Bitmap recycleBitmap = bitmap;

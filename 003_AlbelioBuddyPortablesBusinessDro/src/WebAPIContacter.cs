@@ -170,28 +170,32 @@ namespace Albelio.Buddy.Portables.Business.Droid
         }
 
         /// <summary>
-        /// Update Friendit - WebPassword, DeviceId of the WebUser
+        /// Update Friendit - WebPassword, DeviceId of the WebUser.  Answers whether the server took it
         /// </summary>
-        public async static void PutFriendit(User user)
+        public async static Task<bool> PutFriendit(User user)
         {
-            using (var client = GetHttpClient())
+            try
             {
-                string json = JsonConvert.SerializeObject(user);
-                var stringContent = new StringContent(json, Encoding.UTF8, "application/json");
-                stringContent.Headers.ContentType = new MediaTypeWithQualityHeaderValue("application/json");
-                HttpResponseMessage response = await client.PutAsync("api/FrienditUser",stringContent );
-                try
+                using (var client = GetHttpClient())
                 {
-                    //nothing to do, blind update
-                    Boolean success = response.IsSuccessStatusCode;
-                }
-                finally
-                {
-                    if (response != null) response.Dispose();
+                    string json = JsonConvert.SerializeObject(user);
+                    var stringContent = new StringContent(json, Encoding.UTF8, "application/json");
+                    stringContent.Headers.ContentType = new MediaTypeWithQualityHeaderValue("application/json");
+                    HttpResponseMessage response = await client.PutAsync("api/FrienditUser",stringContent );
+                    try
+                    {
+                        return response.IsSuccessStatusCode;
+                    }
+                    finally
+                    {
+                        if (response != null) response.Dispose();
+                    }
                 }
             }
-
-
+            catch (Exception)
+            {
+            }
+            return false;
         }
 
 
@@ -273,19 +277,25 @@ namespace Albelio.Buddy.Portables.Business.Droid
         /// </summary>
         public async static void DeleteCategories(Guid webGuid, Category.CategoryType categoryType)
         {
-            using(var client = GetHttpClient())
+            try
             {
-                var response = await client.DeleteAsync(("api/Categories?webGuid=" + webGuid + "&categoryTypeString=" + ((int)categoryType)));
-                try
+                using(var client = GetHttpClient())
                 {
-                    Boolean success = response.IsSuccessStatusCode;
+                    var response = await client.DeleteAsync(("api/Categories?webGuid=" + webGuid + "&categoryTypeString=" + ((int)categoryType)));
+                    try
+                    {
+                        Boolean success = response.IsSuccessStatusCode;
+
+                    }
+                    finally
+                    {
+                        if (response != null) response.Dispose();
+                    }
 
                 }
-                finally
-                {
-                    if (response != null) response.Dispose();
-                }
-
+            }
+            catch (Exception)
+            {
             }
         }
 
@@ -573,17 +583,22 @@ namespace Albelio.Buddy.Portables.Business.Droid
         /// </summary>
         public static async void DeleteMessage(Guid webGuidFrom, Guid webGuidTo)
         {
-            using (var client = GetHttpClient())
+            try
             {
-                    var response = await client.DeleteAsync(("api/Messages?webGuidFrom=" + webGuidFrom + "&webGuidTo=" + webGuidTo));
-                    try
-                    {
-                        Boolean success = response.IsSuccessStatusCode;
-                    }
-                    finally { if (response != null) response.Dispose(); }
+                using (var client = GetHttpClient())
+                {
+                        var response = await client.DeleteAsync(("api/Messages?webGuidFrom=" + webGuidFrom + "&webGuidTo=" + webGuidTo));
+                        try
+                        {
+                            Boolean success = response.IsSuccessStatusCode;
+                        }
+                        finally { if (response != null) response.Dispose(); }
                 
+                }
             }
-
+            catch (Exception)
+            {
+            }
         }
 
         /// <summary>
@@ -612,18 +627,24 @@ namespace Albelio.Buddy.Portables.Business.Droid
         /// </summary>
         public async static void PutMatchAllowGps(Match match)
         {
-            using (var client = GetHttpClient())
+            try
             {
-                string value = JsonConvert.SerializeObject(match);
-                var stringContent = new StringContent(value, Encoding.UTF8, "application/json");
-                stringContent.Headers.ContentType = new MediaTypeWithQualityHeaderValue("application/json");
-                var response = await client.PutAsync(("api/AllowGps"), stringContent);
-                try
+                using (var client = GetHttpClient())
                 {
-                    Boolean success = response.IsSuccessStatusCode;
-                }
-                finally { if (response != null) response.Dispose(); }
+                    string value = JsonConvert.SerializeObject(match);
+                    var stringContent = new StringContent(value, Encoding.UTF8, "application/json");
+                    stringContent.Headers.ContentType = new MediaTypeWithQualityHeaderValue("application/json");
+                    var response = await client.PutAsync(("api/AllowGps"), stringContent);
+                    try
+                    {
+                        Boolean success = response.IsSuccessStatusCode;
+                    }
+                    finally { if (response != null) response.Dispose(); }
                 
+                }
+            }
+            catch (Exception)
+            {
             }
         }
 
@@ -690,18 +711,24 @@ namespace Albelio.Buddy.Portables.Business.Droid
         /// </summary>
         public async static void PutGps(Gps gps)
         {
-            using (var client = GetHttpClient())
+            try
             {
-                string value = JsonConvert.SerializeObject(gps);
-                var stringContent = new StringContent(value, Encoding.UTF8, "application/json");
-                stringContent.Headers.ContentType = new MediaTypeWithQualityHeaderValue("application/json");
-                var response = await client.PutAsync(("api/Gps"), stringContent);
-                try
+                using (var client = GetHttpClient())
                 {
-                    Boolean success = response.IsSuccessStatusCode;
-                }
-                finally { if (response != null) response.Dispose(); }
+                    string value = JsonConvert.SerializeObject(gps);
+                    var stringContent = new StringContent(value, Encoding.UTF8, "application/json");
+                    stringContent.Headers.ContentType = new MediaTypeWithQualityHeaderValue("application/json");
+                    var response = await client.PutAsync(("api/Gps"), stringContent);
+                    try
+                    {
+                        Boolean success = response.IsSuccessStatusCode;
+                    }
+                    finally { if (response != null) response.Dispose(); }
                 
+                }
+            }
+            catch (Exception)
+            {
             }
         }
 
@@ -727,20 +754,25 @@ namespace Albelio.Buddy.Portables.Business.Droid
         /// </summary>
         public async static void PutUserSettings(UserSettings userSettings)
         {
-            using (var client = GetHttpClient())
+            try
             {
-                string value = JsonConvert.SerializeObject(userSettings);
-                var stringContent = new StringContent(value, Encoding.UTF8, "application/json");
-                stringContent.Headers.ContentType = new MediaTypeWithQualityHeaderValue("application/json");
-                var response = await client.PutAsync(("api/UserSettings"), stringContent);
-                try
+                using (var client = GetHttpClient())
                 {
-                    Boolean success = response.IsSuccessStatusCode;
-                }
-                finally { if (response != null) response.Dispose(); }
+                    string value = JsonConvert.SerializeObject(userSettings);
+                    var stringContent = new StringContent(value, Encoding.UTF8, "application/json");
+                    stringContent.Headers.ContentType = new MediaTypeWithQualityHeaderValue("application/json");
+                    var response = await client.PutAsync(("api/UserSettings"), stringContent);
+                    try
+                    {
+                        Boolean success = response.IsSuccessStatusCode;
+                    }
+                    finally { if (response != null) response.Dispose(); }
                 
+                }
             }
-
+            catch (Exception)
+            {
+            }
         }
 
 
@@ -750,17 +782,23 @@ namespace Albelio.Buddy.Portables.Business.Droid
         /// </summary>
         public async static void PutUserSettingsSearching(UserSettings userSettingsSearching)
         {
-            using (var client = GetHttpClient())
+            try
             {
-                string value = JsonConvert.SerializeObject(userSettingsSearching);
-                var stringContent = new StringContent(value, Encoding.UTF8, "application/json");
-                stringContent.Headers.ContentType = new MediaTypeWithQualityHeaderValue("application/json");
-                var response = await client.PutAsync(("api/UserSettingsSearching"), stringContent);
-                try
+                using (var client = GetHttpClient())
                 {
-                    Boolean success = response.IsSuccessStatusCode;
+                    string value = JsonConvert.SerializeObject(userSettingsSearching);
+                    var stringContent = new StringContent(value, Encoding.UTF8, "application/json");
+                    stringContent.Headers.ContentType = new MediaTypeWithQualityHeaderValue("application/json");
+                    var response = await client.PutAsync(("api/UserSettingsSearching"), stringContent);
+                    try
+                    {
+                        Boolean success = response.IsSuccessStatusCode;
+                    }
+                    finally { if (response != null) response.Dispose(); }
                 }
-                finally { if (response != null) response.Dispose(); }
+            }
+            catch (Exception)
+            {
             }
         }
 
