@@ -209,5 +209,27 @@ namespace Albelio.Buddy.Tests
             Assert.Empty(Host.Errors);
             Host.Stop();
         }
+
+        [Fact]
+        public async Task NetworkDownLeavesTheScreensUp()
+        {
+            User u = await NewUser();
+            StartApp(help: false);
+            string url = Environment.GetEnvironmentVariable("BUDDY_WEBAPI_URL");
+            Environment.SetEnvironmentVariable("BUDDY_WEBAPI_URL", "http://127.0.0.1:1/");
+            try
+            {
+                Open("CategoriesActivity", u, 0, 0, "My Categories");
+                var mine = Host.Top;
+                Host.Execute("tap templatesButton");    // no user to search with
+                Assert.Same(mine, Host.Top);
+                Open("SearchingCategoriesActivity", u, 0, 0, "Search For Categories");   // no settings, no categories
+                Host.Execute("type editTextAgeFrom 30");
+                Assert.Empty(Names("lvCategories"));
+            }
+            finally { Environment.SetEnvironmentVariable("BUDDY_WEBAPI_URL", url); }
+            Assert.Empty(Host.Errors);
+            Host.Stop();
+        }
     }
 }

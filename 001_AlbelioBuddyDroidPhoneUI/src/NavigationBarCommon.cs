@@ -94,8 +94,9 @@ namespace Albelio.Buddy.Droid.Phone.UI
 					intent.PutExtra("title", "Search For Categories");
 					intent.PutExtra("adFree", adFree);
 					// The activity starts only after this lookup returns, because it needs the
-					// user's SearchingWebGuid. Until then, a tap shows no visible response.
+					// user's SearchingWebGuid. Until then, or when it fails, a tap shows no visible response.
 					var user = await WebAPIContacter.GetAUser(myWebGuid, myWebGuid);
+					if (user == null) return;
 					intent.PutExtra("searchingWebGuid", user.SearchingWebGuid.ToString());
 					activity.StartActivity(intent);
 				};

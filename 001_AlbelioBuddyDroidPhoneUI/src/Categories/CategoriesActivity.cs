@@ -157,8 +157,9 @@ namespace Albelio.Buddy.Droid.Phone.UI.Categories
                     intentAsk.PutExtra("title", "Search For Categories");
                     intentAsk.PutExtra("adFree", adFree);
                     // The user is fetched only to forward SearchingWebGuid to the search screen;
-                    // if it comes back null, the next line throws.
+                    // if it comes back null, this screen stays.
                     var user = await WebAPIContacter.GetAUser(myWebGuid, myWebGuid);
+                    if (user == null) return;
                     intentAsk.PutExtra("searchingWebGuid", user.SearchingWebGuid.ToString());
                     StartActivity(intentAsk);
                     Finish();
@@ -171,7 +172,7 @@ namespace Albelio.Buddy.Droid.Phone.UI.Categories
 
             // Results arrive after the clear button is already wired. Clicks and checks depend on
             // adapter and updateableCategories, which only exist once this await completes.
-            getCategories = await WebAPIContacter.GetCategories(parentId, categoryType, myWebGuid);
+            getCategories = await WebAPIContacter.GetCategories(parentId, categoryType, myWebGuid) ?? new List<Category>();
             //Remove gender to prevent a person from selecting it (I know people could do that with the webservices, but it's on the client, so the client has to respect it)
             if (this.getCategories != null && this.getCategories.Count > 0)
             {
@@ -268,7 +269,7 @@ namespace Albelio.Buddy.Droid.Phone.UI.Categories
             }
             base.OnPause();
             // Pending changes are saved on every pause, not just when leaving, and the list is
-            // cleared after the save. The call is not awaited, so the activity may finish before
+            // cleared as the save starts. The call is not awaited, so the activity may finish before
             // the upload completes.
             this.UpdateCategories();
         }
@@ -277,8 +278,9 @@ namespace Albelio.Buddy.Droid.Phone.UI.Categories
         {
             if (updateableCategories != null && updateableCategories.Count > 0)
             {
-                await WebAPIContacter.UpdateCategories(this.updateableCategories, this.categoryType, this.myWebGuid);
+                var sentCategories = new List<Category>(this.updateableCategories);
                 updateableCategories.Clear();
+                await WebAPIContacter.UpdateCategories(sentCategories, this.categoryType, this.myWebGuid);
             }
         }
 

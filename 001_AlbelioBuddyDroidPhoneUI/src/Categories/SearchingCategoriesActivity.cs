@@ -231,7 +231,7 @@ namespace Albelio.Buddy.Droid.Phone.UI.Categories
                 };
 
 
-                if (!String.IsNullOrEmpty(userSettings.OptionalFirst))
+                if (!String.IsNullOrEmpty(userSettings?.OptionalFirst))
                 {
                     editTextFirst.Text = userSettings.OptionalFirst;
                 }
@@ -243,7 +243,7 @@ namespace Albelio.Buddy.Droid.Phone.UI.Categories
                 };
 
 
-                if (!String.IsNullOrEmpty(userSettings.OptionalLast))
+                if (!String.IsNullOrEmpty(userSettings?.OptionalLast))
                 {
                     editTextLast.Text = userSettings.OptionalLast;
                 }
@@ -272,7 +272,7 @@ namespace Albelio.Buddy.Droid.Phone.UI.Categories
 
             // Categories are loaded after the settings, and the gender flags must be computed from
             // them before any checkbox changes.
-            getCategories = await GetCategories(parentId, categoryType, searchingWebGuid);
+            getCategories = await GetCategories(parentId, categoryType, searchingWebGuid) ?? new List<Category>();
 
             CheckDataForGender();
 
@@ -421,8 +421,8 @@ namespace Albelio.Buddy.Droid.Phone.UI.Categories
                 bannerad.Pause();
             }
 
-            // Text that is not a number leaves the previous value in place instead of writing a
-            // default. The names are always saved as typed.
+            // The ages and distance are saved with editTextDidChange's defaults and limits. The
+            // names are always saved as typed.
             if (this.userSettings != null)
             {
                 int parsedValue;
@@ -440,6 +440,7 @@ namespace Albelio.Buddy.Droid.Phone.UI.Categories
                 {
                     userSettings.DistancePreference = parsedValue;
                 }
+                editTextDidChange();
                 userSettings.OptionalFirst = editTextFirst.Text;
                 userSettings.OptionalLast = editTextLast.Text;
 
@@ -447,7 +448,7 @@ namespace Albelio.Buddy.Droid.Phone.UI.Categories
             }
 
             // Category changes are sent after base.OnPause without waiting. The queue is cleared
-            // only once the upload call has returned.
+            // as the upload starts, so changes made meanwhile wait for the next pause.
             base.OnPause();
             UpdateCategories();
         }
@@ -469,8 +470,9 @@ namespace Albelio.Buddy.Droid.Phone.UI.Categories
         {
             if (updateableCategories != null && updateableCategories.Count > 0)
             {
-                await WebAPIContacter.UpdateCategories(updateableCategories, categoryType, searchingWebGuid);
+                var sentCategories = new List<Category>(updateableCategories);
                 updateableCategories.Clear();
+                await WebAPIContacter.UpdateCategories(sentCategories, categoryType, searchingWebGuid);
             }
         }
 
@@ -530,11 +532,11 @@ namespace Albelio.Buddy.Droid.Phone.UI.Categories
 
         /// <summary>
         /// Copies the fields into userSettings as they change, using defaults of distance 25 and
-        /// ages 18 to 150 for text that is not a number.
+        /// ages 18 to 150 for text that is not a number. Without settings there is nothing to update.
         /// </summary>
         private void editTextDidChange()
         {
-
+            if (userSettings == null) return;
 
             int convertedTempVar = 0;
 
@@ -563,9 +565,8 @@ namespace Albelio.Buddy.Droid.Phone.UI.Categories
                 userSettings.AgeFrom = defaultAgeFrom;
             }
 
-            // A failed TryParse sets its out value to 0, so lowAge and highAge hold the parsed
-            // number or 0, not the default.
-            int lowAge = convertedTempVar;
+            // lowAge and highAge hold the parsed number or, for text that is not a number, the default.
+            int lowAge = userSettings.AgeFrom;
 
             if (int.TryParse(editTextAgeTo.Text, out convertedTempVar) == true)
             {
@@ -577,7 +578,7 @@ namespace Albelio.Buddy.Droid.Phone.UI.Categories
                 userSettings.AgeTo = defaultAgeTo;
             }
 
-            int highAge = convertedTempVar;
+            int highAge = userSettings.AgeTo;
 
             // Clamps the range. From 200 resets AgeFrom to 18, to 200 caps AgeTo at 150, and from
             // 40 with to 25 gives AgeFrom 25.
