@@ -257,18 +257,24 @@ namespace Albelio.Buddy.Portables.Business.Droid
         /// </summary>
         public async static Task UpdateCategories(List<Category> updateableCategories, Category.CategoryType categoryType, Guid webGuid)
         {
-            using (var client = GetHttpClient())
+            try
             {
-                string json = JsonConvert.SerializeObject(updateableCategories);
-                var stringContent = new StringContent(json, Encoding.UTF8, "application/json");
-                stringContent.Headers.ContentType = new MediaTypeWithQualityHeaderValue("application/json");
-                var response = await client.PutAsync(("api/Categories?webGuidString=" + webGuid + "&categoryTypeString=" + ((int)categoryType)), stringContent);
-                try
+                using (var client = GetHttpClient())
                 {
-                    Boolean success = response.IsSuccessStatusCode;
-                }
-                finally { if (response != null) response.Dispose(); }
+                    string json = JsonConvert.SerializeObject(updateableCategories);
+                    var stringContent = new StringContent(json, Encoding.UTF8, "application/json");
+                    stringContent.Headers.ContentType = new MediaTypeWithQualityHeaderValue("application/json");
+                    var response = await client.PutAsync(("api/Categories?webGuidString=" + webGuid + "&categoryTypeString=" + ((int)categoryType)), stringContent);
+                    try
+                    {
+                        Boolean success = response.IsSuccessStatusCode;
+                    }
+                    finally { if (response != null) response.Dispose(); }
                 
+                }
+            }
+            catch (Exception)
+            {
             }
         }
 
