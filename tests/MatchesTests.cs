@@ -157,6 +157,16 @@ namespace Albelio.Buddy.Tests
             Host.Execute("dialog OK");
             Assert.Contains("conversationListView 0 rows", Host.Screen());
             Assert.Empty(await Until(() => WebAPIContacter.GetMessages(me.WebGuid, amy.WebGuid), l => l.Count == 0));
+            await WebAPIContacter.PostMessage(new Message { From = amy.WebGuid, To = me.WebGuid, Text = "Still there?" });
+            await Until(() => Task.FromResult(Host.Screen()), s => s.Contains("Still there?"));
+            Host.Execute("tap deleteButton");
+            Assert.Equal(1, Host.OnUi(() =>   // OK and a send at once, before a poll: the deleted one stays gone
+            {
+                typeof(Android.App.Dialog).GetMethod("Press", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Host.OpenDialog, new object[] { "OK" });
+                Host.Find<EditText>("messageEditText").Text = "Bye";
+                Host.Find<Button>("sendButton").PerformClick();
+                return Host.Find<ListView>("conversationListView").Adapter.Count;
+            }));
             Host.Stop();
         }
 
@@ -177,6 +187,26 @@ namespace Albelio.Buddy.Tests
 
             Host.Execute("back");
             Assert.Contains("row 1: TextView MessageContent \"pong\"", Host.Screen());   // resumed: refreshed once
+            await WebAPIContacter.PostMessage(new Message { From = zoe.WebGuid, To = me.WebGuid, Text = "again" });
+            Assert.Contains("\"again\"", await Until(() => Task.FromResult(Host.Screen()), s => s.Contains("\"again\"")));   // and polls again
+            Host.Stop();
+        }
+
+        [Fact]
+        public async Task ChatAndMatchesListSayWhenTheServerCannotBeReachedAndChatLoadsOnceItCan()
+        {
+            await OpenMatches();
+            string url = Environment.GetEnvironmentVariable("BUDDY_WEBAPI_URL");
+            Environment.SetEnvironmentVariable("BUDDY_WEBAPI_URL", "http://127.0.0.1:1/");   // the network is down
+            Host.Execute("tap listView 0 matches_list_item_iv_chat");
+            Host.Execute("type messageEditText Hi");
+            Host.Execute("tap sendButton");
+            Host.Execute("tap matchesButton");
+            Environment.SetEnvironmentVariable("BUDDY_WEBAPI_URL", url);
+            Assert.Equal(new[] { "Messages could not be loaded.", "Message not sent.", "Matches could not be loaded." }, Host.Toasts);
+            Assert.Empty(Host.Errors);
+            Host.Execute("back");
+            Assert.Contains("conversationListView 2 rows", Host.Screen());
             Host.Stop();
         }
 

@@ -100,12 +100,16 @@ namespace Albelio.Buddy.Droid.Phone.UI.Matches {
         /// </summary>
         void DoFillAdapter() {
             WebAPIContacter.GetMatches( myWebGuid ).ContinueWith( ( result ) => {
-                // result.Result rethrows if the request failed, so no adapter is attached and item
-                // clicks can fail while adapter is still null.
-                adapter = new MatchesAdapter( ApplicationContext, this, result.Result, myWebGuid, adFree );
+                // result.Result is null if the request failed; the list then keeps what it showed.
+                if( result.Result == null ) {
+                    RunOnUiThread( () => Toast.MakeText( ApplicationContext, "Matches could not be loaded.", ToastLength.Long ).Show() );
+                    return;
+                }
+                var matches = new MatchesAdapter( ApplicationContext, this, result.Result, myWebGuid, adFree );
 
+                // The field is set with the list's adapter, so a click reads the rows shown.
                 RunOnUiThread( () => {
-                    listView.Adapter = adapter;
+                    listView.Adapter = adapter = matches;
                     adapter.NotifyDataSetChanged();
                 } );
             } );

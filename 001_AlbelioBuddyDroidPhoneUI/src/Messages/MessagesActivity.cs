@@ -44,7 +44,7 @@ namespace Albelio.Buddy.Droid.Phone.UI.Messages
 
 		private ListView conversationListView;
 
-		private List<Message> messages;
+		private List<Message> messages = new List<Message>();
 
 		private MessagesAdapter adapter;
 
@@ -139,7 +139,7 @@ namespace Albelio.Buddy.Droid.Phone.UI.Messages
 							// Resetting the count to 0 means the next poll rebinds whatever the
 							// server now holds.
 							this.currentMessageCount = 0;
-							this.adapter.Messages = new List<Message>();
+							this.adapter.Messages = this.messages = new List<Message>();
 						});
 
 					deleteConvo.Show();
@@ -193,6 +193,12 @@ namespace Albelio.Buddy.Droid.Phone.UI.Messages
 				{
 					// The continuation runs off the UI thread, so adapter changes are marshalled
 					// through RunOnUiThread.
+					if (result.Result == null)
+					{
+						this.RunOnUiThread(() => Toast.MakeText(this.ApplicationContext, "Messages could not be loaded.", ToastLength.Long).Show());
+						return;
+					}
+
 					this.messages = result.Result;
 					this.currentMessageCount = this.messages.Count();
 
@@ -211,8 +217,8 @@ namespace Albelio.Buddy.Droid.Phone.UI.Messages
 				result =>
 					{
 						// Each poll replaces the local list with the server's list, including
-						// messages sent from here.
-						this.messages = result.Result;
+						// messages sent from here; a failed poll keeps the local list.
+						this.messages = result.Result ?? this.messages;
 
 						// if we have more messages set them
 						if (this.currentMessageCount != this.messages.Count())
@@ -243,7 +249,14 @@ namespace Albelio.Buddy.Droid.Phone.UI.Messages
 		{
 			var message = messageObj as Message;
 
-			await WebAPIContacter.PostMessage(message);
+			try
+			{
+				await WebAPIContacter.PostMessage(message);
+			}
+			catch (Exception)
+			{
+				this.RunOnUiThread(() => Toast.MakeText(this.ApplicationContext, "Message not sent.", ToastLength.Long).Show());
+			}
 		}
 
 		private void LoadNewMessagesViaTimer(object stateObj)
@@ -258,6 +271,7 @@ namespace Albelio.Buddy.Droid.Phone.UI.Messages
 				this.bannerad.Dispose();
 			}
 
+			this.timer.Dispose();
 			base.OnDestroy();
 		}
 
@@ -269,8 +283,10 @@ namespace Albelio.Buddy.Droid.Phone.UI.Messages
 			}
 
 			base.OnResume();
-			// Refreshes on return, because polling is not running while the activity is paused.
+			// Refreshes on return, because polling is not running while the activity is paused,
+			// and starts polling again.
 			this.UpdateMessageAdapter();
+			this.timer.Change(2000, 2000);
 		}
 
 		protected override void OnPause()
@@ -281,9 +297,8 @@ namespace Albelio.Buddy.Droid.Phone.UI.Messages
 			}
 
 			base.OnPause();
-			// Stops polling while paused. OnResume does not create a new timer, so after a pause
-			// only the OnResume refresh updates the list.
-			this.timer.Dispose();
+			// Stops polling while paused; OnResume starts it again.
+			this.timer.Change(Timeout.Infinite, Timeout.Infinite);
 		}
 	}
 }
