@@ -142,6 +142,37 @@ namespace Albelio.Buddy.Tests
             Host.Stop();
         }
 
+        [Fact]
+        public void FacebookSignInOnADayFirstDeviceWithoutAlbumsAndAlertsForADownOrRefusingServer()
+        {
+            long fbId = NewFacebookId();
+            var culture = System.Globalization.CultureInfo.DefaultThreadCurrentCulture;
+            System.Globalization.CultureInfo.DefaultThreadCurrentCulture = new System.Globalization.CultureInfo("en-GB");
+            try
+            {
+                StartApp(standIn: FacebookData(fbId, "fay@fb.example"));   // its albums request fails
+                Assert.Contains("dialog \"Categories\"", Host.Execute("tap facebookBtn"));
+            }
+            finally { System.Globalization.CultureInfo.DefaultThreadCurrentCulture = culture; }
+            Assert.Equal((new DateTime(1990, 4, 15), 0), (Store.FindFacebook(fbId).Birthday, Store.FindFacebook(fbId).Photos.Count));
+            Assert.Empty(Host.Errors);
+
+            // Id 0: the server makes no account. Before that, the network is down.
+            StartApp(standIn: FacebookData(0, "zed@fb.example"));
+            string url = Environment.GetEnvironmentVariable("BUDDY_WEBAPI_URL");
+            Environment.SetEnvironmentVariable("BUDDY_WEBAPI_URL", "http://127.0.0.1:9/");
+            try { Assert.Contains("Friendit uses the Facebook SDK", Host.Execute("tap facebookBtn")); }
+            finally { Environment.SetEnvironmentVariable("BUDDY_WEBAPI_URL", url); }
+            Host.Execute("dialog OK");
+            Assert.Contains("Friendit uses the Facebook SDK", Host.Execute("tap facebookBtn"));
+            Host.Execute("dialog OK");
+            string screen = Host.Screen() + "\n";
+            Assert.Contains("facebookBtn \"Login with Facebook\"\n", screen);
+            Assert.Contains("frienditBtn \"Friendit Login\"\n", screen);
+            Assert.Empty(Host.Errors);
+            Host.Stop();
+        }
+
         private static Android.Views.ViewStates ViewStatesOf(string id) => Host.OnUi(() => Host.Find<Android.Views.View>(id).Visibility);
 
         [Fact]

@@ -140,7 +140,6 @@ namespace Albelio.Buddy.Droid.Phone.UI
                 Intent.SetType("image/*");
                 Intent.SetAction(Intent.ActionGetContent);
                 StartActivityForResult(Intent.CreateChooser(Intent, "Select Picture 3"), 3);
-                photo4Button.Visibility = ViewStates.Visible;
             };
             photoImageViews[3] = FindViewById<ImageView>(Resource.Id.profilePhoto4);
             photoImageViews[3].Visibility = ViewStates.Gone;
@@ -151,7 +150,6 @@ namespace Albelio.Buddy.Droid.Phone.UI
                 Intent.SetType("image/*");
                 Intent.SetAction(Intent.ActionGetContent);
                 StartActivityForResult(Intent.CreateChooser(Intent, "Select Picture 4"), 4);
-                photo5Button.Visibility = ViewStates.Visible;
             };
             
             photoImageViews[4] = FindViewById<ImageView>(Resource.Id.profilePhoto5);

@@ -28,6 +28,7 @@ namespace Albelio.Buddy.Droid.Phone.UI
         Button facebookButton;
         Button frienditButton;
         List<string> perms;
+        bool sessionResult;
 
         public LoginActivity()
         {
@@ -114,7 +115,8 @@ namespace Albelio.Buddy.Droid.Phone.UI
             };
 
             // CheckLogin runs on every OnResume (which follows OnCreate), so a logged-in user who
-            // returns to this screen has the sign-in replayed.
+            // returns to this screen has the sign-in replayed. The OnResume that follows the
+            // Facebook sign-in screen's result is the replay under way, so it starts no second one.
         }
 
         void CheckLogin()
@@ -152,7 +154,9 @@ namespace Albelio.Buddy.Droid.Phone.UI
 
         protected override void OnResume()
         {
-            CheckLogin();
+            if (!sessionResult)
+                CheckLogin();
+            sessionResult = false;
 
             base.OnResume();
         }
@@ -162,7 +166,7 @@ namespace Albelio.Buddy.Droid.Phone.UI
             base.OnActivityResult(requestCode, resultCode, data);
             // Hands the Facebook login result to the active session so it can finish opening and
             // call Call.
-            Session.ActiveSession.OnActivityResult(this, requestCode, (int)resultCode, data);
+            sessionResult = Session.ActiveSession.OnActivityResult(this, requestCode, (int)resultCode, data);
         }
 
         private void ShowAttemptingLogin()
@@ -178,11 +182,15 @@ namespace Albelio.Buddy.Droid.Phone.UI
 
         public void Call(Session session, SessionState state, Java.Lang.Exception exception)
         {
-            // Only an opened session starts the /me request. Opening, closed or failed states and
-            // any exception are ignored here.
+            // Only an opened session starts the /me request. A failed or cancelled sign-in shows the
+            // alert that brings back the buttons; opening and closed states are ignored here.
             if (session.IsOpened)
             {
                 Request.ExecuteMeRequestAsync(session, this);
+            }
+            else if (state == SessionState.ClosedLoginFailed)
+            {
+                this.ThrowAlert();
             }
         }
 
@@ -246,14 +254,15 @@ namespace Albelio.Buddy.Droid.Phone.UI
                     }
 
                     // Id must be numeric and Birthday present and parseable. Int64.Parse and
-                    // DateTime.Parse throw otherwise.
+                    // DateTime.Parse throw otherwise. Graph gives the birthday month first, whatever
+                    // the device's regional setting.
                     buddyUser = new User()
                     {
                         FacebookId = Int64.Parse(user.Id),
                         FacebookEmail = response.GraphObject.InnerJSONObject.GetString("email"),
                         FirstName = user.FirstName,
                         LastName = user.LastName,
-                        Birthday = DateTime.Parse(user.Birthday),
+                        Birthday = DateTime.Parse(user.Birthday, System.Globalization.CultureInfo.InvariantCulture),
                         City = city,
                         State = state,
                         Gender = response.GraphObject.InnerJSONObject.GetString("gender"),
@@ -261,8 +270,17 @@ namespace Albelio.Buddy.Droid.Phone.UI
                     };
 
                     // Only a null result from GetFacebook leads to fetching photos. Otherwise
-                    // FinishLogin runs with no photos.
-                    User u = await WebAPIContacter.GetFacebook(buddyUser);
+                    // FinishLogin runs with no photos. A failed call shows the connection alert.
+                    User u;
+                    try
+                    {
+                        u = await WebAPIContacter.GetFacebook(buddyUser);
+                    }
+                    catch (Exception)
+                    {
+                        ThrowAlert();
+                        return;
+                    }
 
                     if (u == null)
                     {
@@ -271,6 +289,13 @@ namespace Albelio.Buddy.Droid.Phone.UI
                         Request.ExecuteGraphPathRequestAsync(Session.ActiveSession, string.Format("{0}/albums", user.Id),
                             new RequestCallback(async (response2) =>
                             {
+                                // A failed request has no albums: the login goes on with no photos.
+                                if (response2.Error != null)
+                                {
+                                    await FinishLogin(buddyUser);
+                                    return;
+                                }
+
                                 // The album is matched by both its name "Profile Pictures" and its
                                 // type "profile".
                                 JSONArray albums = response2.GraphObject.InnerJSONObject.GetJSONArray("data");
@@ -286,6 +311,13 @@ namespace Albelio.Buddy.Droid.Phone.UI
                                         Request.ExecuteGraphPathRequestAsync(Session.ActiveSession, string.Format("{0}/photos", album.GetString("id")),
                                             new RequestCallback(async (response3) =>
                             {
+                                // A failed request has no photos: the login goes on without them.
+                                if (response3.Error != null)
+                                {
+                                    await FinishLogin(buddyUser);
+                                    return;
+                                }
+
                                 JSONArray data = response3.GraphObject.InnerJSONObject.GetJSONArray("data");
 
                                 // At most five photos are taken. An album with 3 photos gives
@@ -360,8 +392,18 @@ namespace Albelio.Buddy.Droid.Phone.UI
 
         private async Task FinishLogin(User buddyUser)
         {
-            User u = await WebAPIContacter.LoginWithFacebook(buddyUser);
-            // An empty WebGuid skips the login, the GPS load and the button reset below.
+            User u;
+            try
+            {
+                u = await WebAPIContacter.LoginWithFacebook(buddyUser);
+            }
+            catch (Exception)
+            {
+                this.ThrowAlert();
+                return;
+            }
+            // An empty WebGuid (no account was made) skips the login, the GPS load and the button
+            // reset below, and shows the connection alert instead.
             if (u.WebGuid.CompareTo(System.Guid.Empty) != 0)
             {
                 AndroidCommon.LoadGPS(this, u.WebGuid, u.City, u.State, u.Zip);
@@ -425,12 +467,14 @@ namespace Albelio.Buddy.Droid.Phone.UI
                         alert2.Show();
                         break;
                     case Albelio.Buddy.Portables.Business.Common.LoginType.Failed:
+                        this.ThrowAlert();
                         break;
                 }
 
                 // Runs for every outcome with a non-empty WebGuid. It restores the Facebook
                 // button's text and enabled state but leaves both buttons invisible. The OK
-                // handlers of the suspended and connection-error dialogs make them visible again.
+                // handlers of the suspended, failed and connection-error dialogs make them visible
+                // again.
                 this.RunOnUiThread(() =>
                     {
                         this.facebookButton.Enabled = true;
@@ -439,6 +483,8 @@ namespace Albelio.Buddy.Droid.Phone.UI
                         this.frienditButton.Visibility = ViewStates.Invisible;
                     });
             }
+            else
+                this.ThrowAlert();
         }
 
         private async void LoginWithCategory(User buddyUser)
@@ -458,8 +504,8 @@ namespace Albelio.Buddy.Droid.Phone.UI
         }
 
         /// <summary>
-        /// Shown for a null Graph user or a connection error. OK brings back both sign-in buttons,
-        /// and Exit finishes the activity.
+        /// Shown for a null Graph user, a failed sign-in or a connection error. OK brings back both
+        /// sign-in buttons, the Facebook one ready again, and Exit finishes the activity.
         /// </summary>
         private void ThrowAlert()
         {
@@ -468,6 +514,8 @@ namespace Albelio.Buddy.Droid.Phone.UI
             alert.SetMessage("Friendit uses the Facebook SDK to create your account for you.  If you do not have a valid Facebook account please use Friendit Login.");
             alert.SetButton("OK", (s, ev) =>
             {
+                this.facebookButton.Enabled = true;
+                this.facebookButton.Text = "Login with Facebook";
                 this.facebookButton.Visibility = ViewStates.Visible;
                 this.frienditButton.Visibility = ViewStates.Visible;
             });
