@@ -72,6 +72,23 @@ namespace Albelio.Buddy.Tests
             return await WebAPIContacter.GetAUser(created.WebGuid, created.WebGuid);
         }
 
+        /// <summary>Runs act with the network down: the Web API address on a closed port.</summary>
+        public static void NetworkDown(Action act)
+        {
+            string url = Environment.GetEnvironmentVariable("BUDDY_WEBAPI_URL");
+            Environment.SetEnvironmentVariable("BUDDY_WEBAPI_URL", "http://127.0.0.1:9/");
+            try { act(); }
+            finally { Environment.SetEnvironmentVariable("BUDDY_WEBAPI_URL", url); }
+        }
+
+        /// <summary>Runs host commands with the network down; answers what they printed.</summary>
+        public static string NetworkDown(params string[] commands)
+        {
+            string said = null;
+            NetworkDown(() => said = string.Concat(commands.Select(Host.Execute)));
+            return said;
+        }
+
         /// <summary>Checks the categories for a user's own or searching guid, as the category screens do.</summary>
         public static Task CheckOn(Guid guid, params int[] ids) =>
             WebAPIContacter.UpdateCategories(ids.Select(id => new Category { Id = id, IsChecked = true }).ToList(), Category.CategoryType.Category, guid);

@@ -215,9 +215,7 @@ namespace Albelio.Buddy.Tests
         {
             User u = await NewUser();
             StartApp(help: false);
-            string url = Environment.GetEnvironmentVariable("BUDDY_WEBAPI_URL");
-            Environment.SetEnvironmentVariable("BUDDY_WEBAPI_URL", "http://127.0.0.1:1/");
-            try
+            NetworkDown(() =>
             {
                 Open("CategoriesActivity", u, 0, 0, "My Categories");
                 var mine = Host.Top;
@@ -226,8 +224,7 @@ namespace Albelio.Buddy.Tests
                 Open("SearchingCategoriesActivity", u, 0, 0, "Search For Categories");   // no settings, no categories
                 Host.Execute("type editTextAgeFrom 30");
                 Assert.Empty(Names("lvCategories"));
-            }
-            finally { Environment.SetEnvironmentVariable("BUDDY_WEBAPI_URL", url); }
+            });
             Assert.Empty(Host.Errors);
             Host.Stop();
         }

@@ -129,10 +129,7 @@ namespace Albelio.Buddy.Tests
             Host.Execute("tap listView 0 matches_list_item_iv_geo_enable");
             Assert.Same(Icon("geoBitmapWhite"), Shown(Row(0).GeoEnableImageView));
             Assert.Empty(await Until(() => WebAPIContacter.GetAllowGps(amy.WebGuid), l => l.Count == 0));
-            string url = Environment.GetEnvironmentVariable("BUDDY_WEBAPI_URL");
-            Environment.SetEnvironmentVariable("BUDDY_WEBAPI_URL", "http://127.0.0.1:9/");   // network down: the toggle is not sent
-            Host.Execute("tap listView 0 matches_list_item_iv_geo_enable");
-            Environment.SetEnvironmentVariable("BUDDY_WEBAPI_URL", url);
+            NetworkDown("tap listView 0 matches_list_item_iv_geo_enable");   // the toggle is not sent
             Assert.Empty(Host.Errors);
             Host.Stop();
         }
@@ -201,13 +198,7 @@ namespace Albelio.Buddy.Tests
         public async Task ChatAndMatchesListSayWhenTheServerCannotBeReachedAndChatLoadsOnceItCan()
         {
             await OpenMatches();
-            string url = Environment.GetEnvironmentVariable("BUDDY_WEBAPI_URL");
-            Environment.SetEnvironmentVariable("BUDDY_WEBAPI_URL", "http://127.0.0.1:1/");   // the network is down
-            Host.Execute("tap listView 0 matches_list_item_iv_chat");
-            Host.Execute("type messageEditText Hi");
-            Host.Execute("tap sendButton");
-            Host.Execute("tap matchesButton");
-            Environment.SetEnvironmentVariable("BUDDY_WEBAPI_URL", url);
+            NetworkDown("tap listView 0 matches_list_item_iv_chat", "type messageEditText Hi", "tap sendButton", "tap matchesButton");
             Assert.Equal(new[] { "Messages could not be loaded.", "Message not sent.", "Matches could not be loaded." }, Host.Toasts);
             Assert.Empty(Host.Errors);
             Host.Execute("back");

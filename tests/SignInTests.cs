@@ -159,10 +159,7 @@ namespace Albelio.Buddy.Tests
 
             // Id 0: the server makes no account. Before that, the network is down.
             StartApp(standIn: FacebookData(0, "zed@fb.example"));
-            string url = Environment.GetEnvironmentVariable("BUDDY_WEBAPI_URL");
-            Environment.SetEnvironmentVariable("BUDDY_WEBAPI_URL", "http://127.0.0.1:9/");
-            try { Assert.Contains("Friendit uses the Facebook SDK", Host.Execute("tap facebookBtn")); }
-            finally { Environment.SetEnvironmentVariable("BUDDY_WEBAPI_URL", url); }
+            Assert.Contains("Friendit uses the Facebook SDK", NetworkDown("tap facebookBtn"));
             Host.Execute("dialog OK");
             Assert.Contains("Friendit uses the Facebook SDK", Host.Execute("tap facebookBtn"));
             Host.Execute("dialog OK");
@@ -354,10 +351,7 @@ namespace Albelio.Buddy.Tests
             Type("editTextPassword", "pw2");
             Type("editTextPasswordConfirm", "pw2");
             Type("editCaptcha", Captcha());
-            string url = Environment.GetEnvironmentVariable("BUDDY_WEBAPI_URL");
-            Environment.SetEnvironmentVariable("BUDDY_WEBAPI_URL", "http://127.0.0.1:9/");   // network down
-            Assert.Contains("toast \"Profile not updated, please try again.\"", Host.Execute("tap submitButton"));
-            Environment.SetEnvironmentVariable("BUDDY_WEBAPI_URL", url);
+            Assert.Contains("toast \"Profile not updated, please try again.\"", NetworkDown("tap submitButton"));
             Assert.Empty(Host.Errors);
             Assert.Contains("dialog \"Profile Updated\"", Host.Execute("tap submitButton"));
             User edited = await Until(() => WebAPIContacter.GetAUser(user.WebGuid, user.WebGuid), u => u.FirstName == "Cyd");
