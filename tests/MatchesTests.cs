@@ -193,6 +193,9 @@ namespace Albelio.Buddy.Tests
             await Until(() => WebAPIContacter.GetGps(me.WebGuid), g => g != null);
 
             StartApp();
+            Host.Execute("start AllowGpsActivity myWebGuid=" + Guid.NewGuid());   // no position stored
+            Assert.Empty(Host.Errors);
+            Host.Execute("back");
             Host.Execute("start AllowGpsActivity myWebGuid=" + me.WebGuid);
             string screen = Host.Screen();
             Assert.Contains("TextView title \"Allowed Gps\"", screen);
@@ -204,9 +207,15 @@ namespace Albelio.Buddy.Tests
         [Fact]
         public async Task TabbedMapCentresOnTheFixedUsersGpsWithSizedButtonsAndQueueOpensThatProfile()
         {
+            StartApp();
+            string url = Environment.GetEnvironmentVariable("BUDDY_WEBAPI_URL");
+            Environment.SetEnvironmentVariable("BUDDY_WEBAPI_URL", "http://127.0.0.1:9/");   // network down
+            Host.Execute("start TabbedActivity");
+            Environment.SetEnvironmentVariable("BUDDY_WEBAPI_URL", url);
+            Assert.Empty(Host.Errors);
+            Host.Execute("back");
             WebAPIContacter.PutGps(new Gps { WebGuid = Guid.Parse(FixedGuid), Latitude = 50.38, Longitude = 2.77 });
             await Until(() => WebAPIContacter.GetGps(Guid.Parse(FixedGuid)), g => g != null);
-            StartApp();
             Host.Execute("start TabbedActivity");
             string screen = Host.Screen();
             Assert.Contains("AdView banner", screen);
@@ -243,6 +252,25 @@ namespace Albelio.Buddy.Tests
             Assert.Equal((10, 10), (shown.Width, shown.Height));   // Zoe's icon, not Amy's (20 px)
             Assert.Null(cache[0]);
             Assert.Same(shown, cache[1]);
+            // A malformed, missing or not found address leaves the placeholder.
+            var views = Host.OnUi(() => new[] { "no address", null, amy.PhotoIconUrl.Replace("icon", "none") }.Select(u =>
+            {
+                var v = new ImageView(Host.Top);
+                BitmapWorkerTaskUrlConcurrency.LoadBitmap(u, v, placeholder);
+                return v;
+            }).ToList());
+            Host.Execute("wait 0");
+            Assert.All(views, v => Assert.Same(placeholder, Shown(v)));
+            // A resource request replaces one for the same view whose task has not run yet.
+            Assert.True(Host.OnUi(() =>
+            {
+                var v = new ImageView(Host.Top);
+                var waiting = new BitmapWorkerTaskResourceConcurrency(v);
+                v.SetImageDrawable(new AsyncDrawable(v.Resources, placeholder, waiting));
+                BitmapWorkerTaskResourceConcurrency.LoadBitmap(Albelio.Buddy.Droid.Phone.Resource.Drawable.Icon, v, placeholder);
+                return waiting.IsCancelled;
+            }));
+            Assert.Empty(Host.Errors);
             Host.Stop();
         }
     }

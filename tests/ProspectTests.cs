@@ -211,8 +211,10 @@ namespace Albelio.Buddy.Tests
             var facebook = new Dictionary<string, object>
             {
                 ["me"] = new { id = "7001" },
-                ["7001/albums"] = new { data = new object[] { new { id = "c1", name = "Cover Photos", type = "cover" }, new { id = "a1", name = "Profile Pictures", type = "profile" } } },
-                ["a1/photos"] = new { data = new object[] { new { images = new[] { Pic(960, 0), Pic(480, 1), Pic(130, 2) } }, new { images = new[] { Pic(720, 3), Pic(320, 4) } } } },
+                ["7001/albums"] = new { data = new object[] { new { id = "c1", name = "Cover Photos", type = "cover" }, new { id = "a1", name = "Profile Pictures", type = "profile" },
+                    new { id = "a9", name = "Profile Pictures", type = "profile" } } },   // its photos fail to load
+                ["a1/photos"] = new { data = new object[] { new { images = new[] { Pic(960, 0) } },   // none under 600 px: not listed
+                    new { images = new[] { Pic(960, 0), Pic(480, 1), Pic(130, 2) } }, new { images = new[] { Pic(720, 3), Pic(320, 4) } } } },
                 ["c1/photos"] = new { data = new object[] { new { images = new[] { Pic(100, 0) } } } },
             };
             StartApp(standIn: new { facebook });
@@ -226,6 +228,11 @@ namespace Albelio.Buddy.Tests
                 Assert.Equal(2, Host.OnUi(() => grid.Adapter.Count));
                 if (visit == 0) Host.Execute("back");
             }
+            string url = Environment.GetEnvironmentVariable("BUDDY_WEBAPI_URL");
+            Environment.SetEnvironmentVariable("BUDDY_WEBAPI_URL", "http://127.0.0.1:9/");   // network down: the grid stays
+            Host.Execute("item gridview 1");
+            Assert.DoesNotContain("→", Host.Execute("dialog OK"));
+            Environment.SetEnvironmentVariable("BUDDY_WEBAPI_URL", url);
             Assert.Contains("dialog \"Update Photo\"", Host.Execute("item gridview 1"));
             Assert.Contains("→ ProspectActivity", Host.Execute("dialog OK"));
             Assert.Equal("image 80x30", Img("prospectImageView"));

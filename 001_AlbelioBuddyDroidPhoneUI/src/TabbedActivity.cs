@@ -53,9 +53,11 @@ namespace Albelio.Buddy.Droid.Phone.UI
 
             var cameraPositionBuilder = CameraPosition.InvokeBuilder();
 
-            // The awaited call must return a non-null location; nothing here handles a failure, so
-            // an exception ends the rest of OnCreate.
+            // A failed lookup answers null, which ends OnCreate here, as does a screen destroyed
+            // (rotated or left) while the call was pending.
             var testUserLocation = await Portables.Business.Droid.WebAPIContacter.GetGps(Guid.Parse("B75E44E5-B626-4734-A2CA-0B43BF25BF65"));
+            if (testUserLocation == null || IsDestroyed)
+                return;
 
             var location_here = new LatLng(testUserLocation.Latitude, testUserLocation.Longitude);
             
@@ -71,10 +73,11 @@ namespace Albelio.Buddy.Droid.Phone.UI
 
             var fragmentTransaction = SupportFragmentManager.BeginTransaction();
             fragmentTransaction.Add(Resource.Id.fl_map, supportMapFragment);       
-            fragmentTransaction.Commit();
+            // The state may already be saved when the call returns while the screen is stopped.
+            fragmentTransaction.CommitAllowingStateLoss();
 
             // The map is only ready once the fragment's view exists, so the marker and camera move
-            // wait for this event instead of running straight after Commit; a null Map skips both.
+            // wait for this event instead of running straight after the commit; a null Map skips both.
             supportMapFragment.OnCreatedEvent += delegate
             {
                 var map = supportMapFragment.Map;
@@ -222,6 +225,14 @@ namespace Albelio.Buddy.Droid.Phone.UI
 			    _bannerad.Pause();
 			}
 			base.OnPause();
+		}
+		protected override void OnDestroy()
+		{
+            if (_bannerad != null)
+            {
+			    _bannerad.Destroy();
+			}
+			base.OnDestroy();
 		}
         #endregion
     }

@@ -79,5 +79,7 @@ namespace Android.Support.V4.App
             Host.Post(() => { foreach (var op in todo) op(); });
             return 0;
         }
+
+        public int CommitAllowingStateLoss() => Commit();
     }
 }

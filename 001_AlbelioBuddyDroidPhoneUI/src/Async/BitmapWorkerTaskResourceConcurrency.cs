@@ -40,8 +40,8 @@ namespace Albelio.Buddy.Droid.Phone.UI.Async
 
             if (bitmapWorkerTask != null)
             {
-                // Data is unboxed directly as an int; it is null until DoInBackground has run.
-                var bitmapData = (int)(Object)bitmapWorkerTask.Data;
+                // Data is null until DoInBackground has run; that counts as no resource.
+                var bitmapData = bitmapWorkerTask.Data != null ? (int)(Object)bitmapWorkerTask.Data : 0;
 
                 // Zero is treated as no resource, so that task is always cancelled.
                 if (bitmapData == 0 || bitmapData != resId)

@@ -17,10 +17,22 @@ namespace Albelio.Buddy.Droid.Phone.UI.Async
         protected override Java.Lang.Object DoInBackground(params Object[] @params)
         {
             Data = @params[0];
-            // The argument is turned into text, so any object whose text is a valid address works.
-            URL url = new URL(Data.ToString());
+            try
+            {
+                // The argument is turned into text, so any object whose text is a valid address works;
+                // a missing one is a malformed address.
+                URL url = new URL(Data?.ToString());
 
-            return BitmapFactory.DecodeStream(url.OpenConnection().InputStream);
+                using (var stream = url.OpenConnection().InputStream)
+                {
+                    return BitmapFactory.DecodeStream(stream);
+                }
+            }
+            catch (Java.IO.IOException)
+            {
+                // A malformed address or a failed download leaves the placeholder.
+                return null;
+            }
         }
 
         protected override void OnPostExecute(Java.Lang.Object result)

@@ -77,9 +77,10 @@ namespace Albelio.Buddy.Droid.Phone.UI.Matches {
 
                     var builder = CameraPosition.InvokeBuilder();
 
-                    // The result is used without a null check, so a failed lookup throws at the
-                    // LatLng line and the camera never moves.
+                    // A failed lookup answers null: then the own marker and the camera move are skipped.
                     var gps = await WebAPIContacter.GetGps( myWebGuid );
+                    if( gps == null )
+                        return;
 
                     LatLng currentLocation = new LatLng( gps.Latitude, gps.Longitude );
                     builder.Target( currentLocation );
@@ -130,12 +131,12 @@ namespace Albelio.Buddy.Droid.Phone.UI.Matches {
         }
 
         /// <summary>
-        /// The banner is disposed only if it was created, which happens only when the screen is not
+        /// The banner is destroyed only if it was created, which happens only when the screen is not
         /// ad-free.
         /// </summary>
         protected override void OnDestroy() {
             if( bannerad != null )
-                bannerad.Dispose();
+                bannerad.Destroy();
 
             base.OnDestroy();
         }

@@ -116,29 +116,38 @@ namespace Albelio.Buddy.Droid.Phone.UI.Prospect
                                                      // Slot 0 is the profile photo and is the only slot
                                                      // sent with an icon URL. Every other slot posts
                                                      // UrlIcon as null.
-                                                     if (this.photoNumber == 0) //Profile Photo
+                                                     try
                                                      {
-                                                         Photo updatedPhoto = new Photo()
-                                                             {
-                                                                 WebGuid = this.myWebGuid,
-                                                                 Order = this.photoNumber,
-                                                                 Url = this.facebookPicturesPhoto[args.Position],
-                                                                 UrlIcon = this.facebookPicturesIconStrings[args.Position]
-                                                             };
+                                                         if (this.photoNumber == 0) //Profile Photo
+                                                         {
+                                                             Photo updatedPhoto = new Photo()
+                                                                 {
+                                                                     WebGuid = this.myWebGuid,
+                                                                     Order = this.photoNumber,
+                                                                     Url = this.facebookPicturesPhoto[args.Position],
+                                                                     UrlIcon = this.facebookPicturesIconStrings[args.Position]
+                                                                 };
 
-                                                         await WebAPIContacter.PostUpdatedPhoto(updatedPhoto);
+                                                             await WebAPIContacter.PostUpdatedPhoto(updatedPhoto);
+                                                         }
+                                                         else
+                                                         {
+                                                             Photo updatedPhoto = new Photo()
+                                                                 {
+                                                                     WebGuid = this.myWebGuid,
+                                                                     Order = this.photoNumber,
+                                                                     Url = this.facebookPicturesPhoto[args.Position],
+                                                                     UrlIcon = null
+                                                                 };
+
+                                                             await WebAPIContacter.PostUpdatedPhoto(updatedPhoto);
+                                                         }
                                                      }
-                                                     else
+                                                     catch (Exception)
                                                      {
-                                                         Photo updatedPhoto = new Photo()
-                                                             {
-                                                                 WebGuid = this.myWebGuid,
-                                                                 Order = this.photoNumber,
-                                                                 Url = this.facebookPicturesPhoto[args.Position],
-                                                                 UrlIcon = null
-                                                             };
-
-                                                         await WebAPIContacter.PostUpdatedPhoto(updatedPhoto);
+                                                         // A failed upload (e.g. no network) keeps the grid open to try again.
+                                                         Toast.MakeText(this, "Photo not updated, please try again.", ToastLength.Long).Show();
+                                                         return;
                                                      }
 
                                                      // After posting, the app opens the user's own
@@ -223,6 +232,11 @@ namespace Albelio.Buddy.Droid.Phone.UI.Prospect
                 String graphPath = user.Id.ToString() + "/albums";
                 var callback2 = new Action<Response>(response2 =>
                     {
+                        // A failed request (network error, expired token) leaves the grid as it is.
+                        if (response2.Error != null)
+                        {
+                            return;
+                        }
                         var data1 = response2.GraphObject.InnerJSONObject.GetJSONArray("data");
 
                         for (int i = 0; i < data1.Length(); i++)
@@ -238,6 +252,10 @@ namespace Albelio.Buddy.Droid.Phone.UI.Prospect
 
                                 var callback3 = new Action<Response>(response3 =>
                                     {
+                                        if (response3.Error != null)
+                                        {
+                                            return;
+                                        }
                                         var data2 = response3.GraphObject.InnerJSONObject.GetJSONArray("data");
 
                                         for (int i2 = 0; i2 < data2.Length(); i2++)
@@ -252,7 +270,8 @@ namespace Albelio.Buddy.Droid.Phone.UI.Prospect
                                             // The first image in array order narrower than 600
                                             // becomes the full photo. For widths 960, 720, 480,
                                             // 320 that is the 480 entry. If none is narrower,
-                                            // nothing is added for this photo.
+                                            // the photo is skipped, icon included, so both lists
+                                            // keep the same positions.
                                             for (int j2 = 0; j2 < images.Length(); j2++)
                                             {
 
@@ -263,6 +282,10 @@ namespace Albelio.Buddy.Droid.Phone.UI.Prospect
                                                     this.facebookPicturesPhoto.Add(images.GetJSONObject(j2).GetString("source"));
                                                     break;
                                                 }
+                                            }
+                                            if (this.facebookPicturesPhoto.Count == this.facebookPicturesIconStrings.Count)
+                                            {
+                                                continue;
                                             }
 
                                             // The narrowest image becomes the icon. For widths
