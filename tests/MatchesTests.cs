@@ -123,8 +123,11 @@ namespace Albelio.Buddy.Tests
             Assert.Equal(new[] { true, false }, matches.OrderBy(u => u.FirstName).Select(u => u.AllowGps));
             Assert.Equal("Max", (await Until(() => WebAPIContacter.GetAllowGps(amy.WebGuid), l => l.Count == 1)).Single().FirstName);
 
+            var shown = Host.OnUi(() => Host.Find<ListView>("listView").Adapter);
             Host.Execute("item listView 0");   // away and back: the list reloads from the server
             Host.Execute("back");
+            await Until(() => Task.FromResult(Host.OnUi(() => Host.Find<ListView>("listView").Adapter)), a => a != shown);
+            Host.Execute("wait 0");
             Assert.Same(Icon("geoBitmapGreen"), Shown(Row(0).GeoEnableImageView));
             Host.Execute("tap listView 0 matches_list_item_iv_geo_enable");
             Assert.Same(Icon("geoBitmapWhite"), Shown(Row(0).GeoEnableImageView));
@@ -234,10 +237,7 @@ namespace Albelio.Buddy.Tests
         public async Task TabbedMapCentresOnTheFixedUsersGpsWithSizedButtonsAndQueueOpensThatProfile()
         {
             StartApp();
-            string url = Environment.GetEnvironmentVariable("BUDDY_WEBAPI_URL");
-            Environment.SetEnvironmentVariable("BUDDY_WEBAPI_URL", "http://127.0.0.1:9/");   // network down
-            Host.Execute("start TabbedActivity");
-            Environment.SetEnvironmentVariable("BUDDY_WEBAPI_URL", url);
+            NetworkDown("start TabbedActivity");
             Assert.Empty(Host.Errors);
             Host.Execute("back");
             WebAPIContacter.PutGps(new Gps { WebGuid = Guid.Parse(FixedGuid), Latitude = 50.38, Longitude = 2.77 });

@@ -228,11 +228,7 @@ namespace Albelio.Buddy.Tests
                 Assert.Equal(2, Host.OnUi(() => grid.Adapter.Count));
                 if (visit == 0) Host.Execute("back");
             }
-            string url = Environment.GetEnvironmentVariable("BUDDY_WEBAPI_URL");
-            Environment.SetEnvironmentVariable("BUDDY_WEBAPI_URL", "http://127.0.0.1:9/");   // network down: the grid stays
-            Host.Execute("item gridview 1");
-            Assert.DoesNotContain("→", Host.Execute("dialog OK"));
-            Environment.SetEnvironmentVariable("BUDDY_WEBAPI_URL", url);
+            Assert.DoesNotContain("→", NetworkDown("item gridview 1", "dialog OK"));   // the grid stays
             Assert.Contains("dialog \"Update Photo\"", Host.Execute("item gridview 1"));
             Assert.Contains("→ ProspectActivity", Host.Execute("dialog OK"));
             Assert.Equal("image 80x30", Img("prospectImageView"));

@@ -22,6 +22,7 @@ namespace Albelio.Buddy.Droid.Phone.UI
 	public class TabbedActivity : FragmentActivity
 	{
         private AdView _bannerad;
+        private bool destroyed;
 	    /// <summary>
 	    /// async void: everything after the first await runs later on the UI thread, so the map
 	    /// fragment and all button sizing wait for the GPS call to finish.
@@ -56,7 +57,7 @@ namespace Albelio.Buddy.Droid.Phone.UI
             // A failed lookup answers null, which ends OnCreate here, as does a screen destroyed
             // (rotated or left) while the call was pending.
             var testUserLocation = await Portables.Business.Droid.WebAPIContacter.GetGps(Guid.Parse("B75E44E5-B626-4734-A2CA-0B43BF25BF65"));
-            if (testUserLocation == null || IsDestroyed)
+            if (testUserLocation == null || destroyed)
                 return;
 
             var location_here = new LatLng(testUserLocation.Latitude, testUserLocation.Longitude);
@@ -228,6 +229,7 @@ namespace Albelio.Buddy.Droid.Phone.UI
 		}
 		protected override void OnDestroy()
 		{
+            destroyed = true;
             if (_bannerad != null)
             {
 			    _bannerad.Destroy();
