@@ -581,7 +581,7 @@ namespace Albelio.Buddy.Droid.Phone.UI.Categories
             int highAge = userSettings.AgeTo;
 
             // Clamps the range. From 200 resets AgeFrom to 18, to 200 caps AgeTo at 150, and from
-            // 40 with to 25 gives AgeFrom 25.
+            // 40 with to 25 gives AgeFrom 25; the last step compares the clamped values.
             if (lowAge >= defaultAgeTo)
             {
                 userSettings.AgeFrom = defaultAgeFrom;
@@ -592,9 +592,9 @@ namespace Albelio.Buddy.Droid.Phone.UI.Categories
                 userSettings.AgeTo = defaultAgeTo;
             }
 
-            if (lowAge > highAge)
+            if (userSettings.AgeFrom > userSettings.AgeTo)
             {
-                userSettings.AgeFrom = highAge;
+                userSettings.AgeFrom = userSettings.AgeTo;
             }
         }
     }
