@@ -42,7 +42,18 @@ namespace Albelio.Buddy.Tests
             await WebAPIContacter.PostMessage(new Message { From = amy.WebGuid, To = me.WebGuid, Text = "Hi Max" });
             await WebAPIContacter.PostMessage(new Message { From = me.WebGuid, To = amy.WebGuid, Text = "Hello Amy" });
             StartApp(help, dataDir);
-            return (me, amy, zoe, Host.Execute("start MatchesActivity myWebGuid=" + me.WebGuid));
+            string shown = Host.Execute("start MatchesActivity myWebGuid=" + me.WebGuid);
+            await Reloaded(null);
+            return (me, amy, zoe, shown);
+        }
+
+        private static IListAdapter Adapter() => Host.OnUi(() => Host.Find<ListView>("listView").Adapter);
+
+        /// <summary>Waits for the list to get another adapter than shown (it is made off the UI thread), and for its rows.</summary>
+        private static async Task Reloaded(IListAdapter shown)
+        {
+            await Until(() => Task.FromResult(Adapter()), a => a != shown);
+            Host.Execute("wait 0");
         }
 
         private static List<View> Rows(string list) => Host.OnUi(() =>
@@ -88,7 +99,7 @@ namespace Albelio.Buddy.Tests
             Assert.Contains("MessageContent \"Hi Max\"", Host.Screen());
             AssertOpened(typeof(MessagesActivity), "prospectWebGuid", amy.WebGuid);
 
-            Assert.Same(Icon("chatBitmapWhite"), Shown(Row(0).ChatImageView));   // reloaded on resume: read now
+            Assert.True(await Until(() => Task.FromResult(Icon("chatBitmapWhite") == Shown(Row(0).ChatImageView)), read => read));   // reloaded on resume: read now
             Assert.Empty(Host.Errors);
             Host.Stop();
         }
@@ -123,11 +134,10 @@ namespace Albelio.Buddy.Tests
             Assert.Equal(new[] { true, false }, matches.OrderBy(u => u.FirstName).Select(u => u.AllowGps));
             Assert.Equal("Max", (await Until(() => WebAPIContacter.GetAllowGps(amy.WebGuid), l => l.Count == 1)).Single().FirstName);
 
-            var shown = Host.OnUi(() => Host.Find<ListView>("listView").Adapter);
+            var shown = Adapter();
             Host.Execute("item listView 0");   // away and back: the list reloads from the server
             Host.Execute("back");
-            await Until(() => Task.FromResult(Host.OnUi(() => Host.Find<ListView>("listView").Adapter)), a => a != shown);
-            Host.Execute("wait 0");
+            await Reloaded(shown);
             Assert.Same(Icon("geoBitmapGreen"), Shown(Row(0).GeoEnableImageView));
             Host.Execute("tap listView 0 matches_list_item_iv_geo_enable");
             Assert.Same(Icon("geoBitmapWhite"), Shown(Row(0).GeoEnableImageView));
