@@ -174,28 +174,25 @@ namespace Albelio.Buddy.Portables.Business.Droid
         /// </summary>
         public async static Task<bool> PutFriendit(User user)
         {
-            try
+            using (var client = GetHttpClient())
             {
-                using (var client = GetHttpClient())
+                string json = JsonConvert.SerializeObject(user);
+                var stringContent = new StringContent(json, Encoding.UTF8, "application/json");
+                stringContent.Headers.ContentType = new MediaTypeWithQualityHeaderValue("application/json");
+                HttpResponseMessage response;
+                try { response = await client.PutAsync("api/FrienditUser",stringContent ); }
+                catch (Exception) { return false; }   // no network: nothing was sent
+                try
                 {
-                    string json = JsonConvert.SerializeObject(user);
-                    var stringContent = new StringContent(json, Encoding.UTF8, "application/json");
-                    stringContent.Headers.ContentType = new MediaTypeWithQualityHeaderValue("application/json");
-                    HttpResponseMessage response = await client.PutAsync("api/FrienditUser",stringContent );
-                    try
-                    {
-                        return response.IsSuccessStatusCode;
-                    }
-                    finally
-                    {
-                        if (response != null) response.Dispose();
-                    }
+                    return response.IsSuccessStatusCode;
+                }
+                finally
+                {
+                    if (response != null) response.Dispose();
                 }
             }
-            catch (Exception)
-            {
-            }
-            return false;
+
+
         }
 
 
@@ -257,24 +254,20 @@ namespace Albelio.Buddy.Portables.Business.Droid
         /// </summary>
         public async static Task UpdateCategories(List<Category> updateableCategories, Category.CategoryType categoryType, Guid webGuid)
         {
-            try
+            using (var client = GetHttpClient())
             {
-                using (var client = GetHttpClient())
+                string json = JsonConvert.SerializeObject(updateableCategories);
+                var stringContent = new StringContent(json, Encoding.UTF8, "application/json");
+                stringContent.Headers.ContentType = new MediaTypeWithQualityHeaderValue("application/json");
+                HttpResponseMessage response;
+                try { response = await client.PutAsync(("api/Categories?webGuidString=" + webGuid + "&categoryTypeString=" + ((int)categoryType)), stringContent); }
+                catch (Exception) { return; }   // no network: nothing was sent
+                try
                 {
-                    string json = JsonConvert.SerializeObject(updateableCategories);
-                    var stringContent = new StringContent(json, Encoding.UTF8, "application/json");
-                    stringContent.Headers.ContentType = new MediaTypeWithQualityHeaderValue("application/json");
-                    var response = await client.PutAsync(("api/Categories?webGuidString=" + webGuid + "&categoryTypeString=" + ((int)categoryType)), stringContent);
-                    try
-                    {
-                        Boolean success = response.IsSuccessStatusCode;
-                    }
-                    finally { if (response != null) response.Dispose(); }
-                
+                    Boolean success = response.IsSuccessStatusCode;
                 }
-            }
-            catch (Exception)
-            {
+                finally { if (response != null) response.Dispose(); }
+                
             }
         }
 
@@ -283,25 +276,21 @@ namespace Albelio.Buddy.Portables.Business.Droid
         /// </summary>
         public async static void DeleteCategories(Guid webGuid, Category.CategoryType categoryType)
         {
-            try
+            using(var client = GetHttpClient())
             {
-                using(var client = GetHttpClient())
+                HttpResponseMessage response;
+                try { response = await client.DeleteAsync(("api/Categories?webGuid=" + webGuid + "&categoryTypeString=" + ((int)categoryType))); }
+                catch (Exception) { return; }   // no network: nothing was sent
+                try
                 {
-                    var response = await client.DeleteAsync(("api/Categories?webGuid=" + webGuid + "&categoryTypeString=" + ((int)categoryType)));
-                    try
-                    {
-                        Boolean success = response.IsSuccessStatusCode;
-
-                    }
-                    finally
-                    {
-                        if (response != null) response.Dispose();
-                    }
+                    Boolean success = response.IsSuccessStatusCode;
 
                 }
-            }
-            catch (Exception)
-            {
+                finally
+                {
+                    if (response != null) response.Dispose();
+                }
+
             }
         }
 
@@ -361,20 +350,21 @@ namespace Albelio.Buddy.Portables.Business.Droid
 
 
         /// <summary>
-        /// Update user, but only their profile photo
-        /// Call and forget.
+        /// Update user, but only their profile photo.  Answers whether the server took it
         /// </summary>
-        public async static Task PostUpdatedPhoto(Photo photo)
+        public async static Task<bool> PostUpdatedPhoto(Photo photo)
         {
             using (var client = GetHttpClient())
             {
                 string value = JsonConvert.SerializeObject(photo);
                 var stringContent = new StringContent(value, Encoding.UTF8, "application/json");
                 stringContent.Headers.ContentType = new MediaTypeWithQualityHeaderValue("application/json");
-                var response = await client.PutAsync(("api/Users?webGuid=" + photo.WebGuid),stringContent);
+                HttpResponseMessage response;
+                try { response = await client.PutAsync(("api/Users?webGuid=" + photo.WebGuid),stringContent); }
+                catch (Exception) { return false; }   // no network: nothing was sent
                 try
                 {
-                    Boolean success = response.IsSuccessStatusCode;
+                    return response.IsSuccessStatusCode;
                 }
                 finally { if (response != null) response.Dispose(); }                
             }
@@ -589,22 +579,19 @@ namespace Albelio.Buddy.Portables.Business.Droid
         /// </summary>
         public static async void DeleteMessage(Guid webGuidFrom, Guid webGuidTo)
         {
-            try
+            using (var client = GetHttpClient())
             {
-                using (var client = GetHttpClient())
-                {
-                        var response = await client.DeleteAsync(("api/Messages?webGuidFrom=" + webGuidFrom + "&webGuidTo=" + webGuidTo));
-                        try
-                        {
-                            Boolean success = response.IsSuccessStatusCode;
-                        }
-                        finally { if (response != null) response.Dispose(); }
+                    HttpResponseMessage response;
+                    try { response = await client.DeleteAsync(("api/Messages?webGuidFrom=" + webGuidFrom + "&webGuidTo=" + webGuidTo)); }
+                    catch (Exception) { return; }   // no network: nothing was sent
+                    try
+                    {
+                        Boolean success = response.IsSuccessStatusCode;
+                    }
+                    finally { if (response != null) response.Dispose(); }
                 
-                }
             }
-            catch (Exception)
-            {
-            }
+
         }
 
         /// <summary>
@@ -633,24 +620,20 @@ namespace Albelio.Buddy.Portables.Business.Droid
         /// </summary>
         public async static void PutMatchAllowGps(Match match)
         {
-            try
+            using (var client = GetHttpClient())
             {
-                using (var client = GetHttpClient())
+                string value = JsonConvert.SerializeObject(match);
+                var stringContent = new StringContent(value, Encoding.UTF8, "application/json");
+                stringContent.Headers.ContentType = new MediaTypeWithQualityHeaderValue("application/json");
+                HttpResponseMessage response;
+                try { response = await client.PutAsync(("api/AllowGps"), stringContent); }
+                catch (Exception) { return; }   // no network: nothing was sent
+                try
                 {
-                    string value = JsonConvert.SerializeObject(match);
-                    var stringContent = new StringContent(value, Encoding.UTF8, "application/json");
-                    stringContent.Headers.ContentType = new MediaTypeWithQualityHeaderValue("application/json");
-                    var response = await client.PutAsync(("api/AllowGps"), stringContent);
-                    try
-                    {
-                        Boolean success = response.IsSuccessStatusCode;
-                    }
-                    finally { if (response != null) response.Dispose(); }
-                
+                    Boolean success = response.IsSuccessStatusCode;
                 }
-            }
-            catch (Exception)
-            {
+                finally { if (response != null) response.Dispose(); }
+                
             }
         }
 
@@ -717,24 +700,20 @@ namespace Albelio.Buddy.Portables.Business.Droid
         /// </summary>
         public async static void PutGps(Gps gps)
         {
-            try
+            using (var client = GetHttpClient())
             {
-                using (var client = GetHttpClient())
+                string value = JsonConvert.SerializeObject(gps);
+                var stringContent = new StringContent(value, Encoding.UTF8, "application/json");
+                stringContent.Headers.ContentType = new MediaTypeWithQualityHeaderValue("application/json");
+                HttpResponseMessage response;
+                try { response = await client.PutAsync(("api/Gps"), stringContent); }
+                catch (Exception) { return; }   // no network: nothing was sent
+                try
                 {
-                    string value = JsonConvert.SerializeObject(gps);
-                    var stringContent = new StringContent(value, Encoding.UTF8, "application/json");
-                    stringContent.Headers.ContentType = new MediaTypeWithQualityHeaderValue("application/json");
-                    var response = await client.PutAsync(("api/Gps"), stringContent);
-                    try
-                    {
-                        Boolean success = response.IsSuccessStatusCode;
-                    }
-                    finally { if (response != null) response.Dispose(); }
-                
+                    Boolean success = response.IsSuccessStatusCode;
                 }
-            }
-            catch (Exception)
-            {
+                finally { if (response != null) response.Dispose(); }
+                
             }
         }
 
@@ -760,25 +739,22 @@ namespace Albelio.Buddy.Portables.Business.Droid
         /// </summary>
         public async static void PutUserSettings(UserSettings userSettings)
         {
-            try
+            using (var client = GetHttpClient())
             {
-                using (var client = GetHttpClient())
+                string value = JsonConvert.SerializeObject(userSettings);
+                var stringContent = new StringContent(value, Encoding.UTF8, "application/json");
+                stringContent.Headers.ContentType = new MediaTypeWithQualityHeaderValue("application/json");
+                HttpResponseMessage response;
+                try { response = await client.PutAsync(("api/UserSettings"), stringContent); }
+                catch (Exception) { return; }   // no network: nothing was sent
+                try
                 {
-                    string value = JsonConvert.SerializeObject(userSettings);
-                    var stringContent = new StringContent(value, Encoding.UTF8, "application/json");
-                    stringContent.Headers.ContentType = new MediaTypeWithQualityHeaderValue("application/json");
-                    var response = await client.PutAsync(("api/UserSettings"), stringContent);
-                    try
-                    {
-                        Boolean success = response.IsSuccessStatusCode;
-                    }
-                    finally { if (response != null) response.Dispose(); }
-                
+                    Boolean success = response.IsSuccessStatusCode;
                 }
+                finally { if (response != null) response.Dispose(); }
+                
             }
-            catch (Exception)
-            {
-            }
+
         }
 
 
@@ -788,23 +764,19 @@ namespace Albelio.Buddy.Portables.Business.Droid
         /// </summary>
         public async static void PutUserSettingsSearching(UserSettings userSettingsSearching)
         {
-            try
+            using (var client = GetHttpClient())
             {
-                using (var client = GetHttpClient())
+                string value = JsonConvert.SerializeObject(userSettingsSearching);
+                var stringContent = new StringContent(value, Encoding.UTF8, "application/json");
+                stringContent.Headers.ContentType = new MediaTypeWithQualityHeaderValue("application/json");
+                HttpResponseMessage response;
+                try { response = await client.PutAsync(("api/UserSettingsSearching"), stringContent); }
+                catch (Exception) { return; }   // no network: nothing was sent
+                try
                 {
-                    string value = JsonConvert.SerializeObject(userSettingsSearching);
-                    var stringContent = new StringContent(value, Encoding.UTF8, "application/json");
-                    stringContent.Headers.ContentType = new MediaTypeWithQualityHeaderValue("application/json");
-                    var response = await client.PutAsync(("api/UserSettingsSearching"), stringContent);
-                    try
-                    {
-                        Boolean success = response.IsSuccessStatusCode;
-                    }
-                    finally { if (response != null) response.Dispose(); }
+                    Boolean success = response.IsSuccessStatusCode;
                 }
-            }
-            catch (Exception)
-            {
+                finally { if (response != null) response.Dispose(); }
             }
         }
 

@@ -116,36 +116,34 @@ namespace Albelio.Buddy.Droid.Phone.UI.Prospect
                                                      // Slot 0 is the profile photo and is the only slot
                                                      // sent with an icon URL. Every other slot posts
                                                      // UrlIcon as null.
-                                                     try
+                                                     bool posted;
+                                                     if (this.photoNumber == 0) //Profile Photo
                                                      {
-                                                         if (this.photoNumber == 0) //Profile Photo
-                                                         {
-                                                             Photo updatedPhoto = new Photo()
-                                                                 {
-                                                                     WebGuid = this.myWebGuid,
-                                                                     Order = this.photoNumber,
-                                                                     Url = this.facebookPicturesPhoto[args.Position],
-                                                                     UrlIcon = this.facebookPicturesIconStrings[args.Position]
-                                                                 };
+                                                         Photo updatedPhoto = new Photo()
+                                                             {
+                                                                 WebGuid = this.myWebGuid,
+                                                                 Order = this.photoNumber,
+                                                                 Url = this.facebookPicturesPhoto[args.Position],
+                                                                 UrlIcon = this.facebookPicturesIconStrings[args.Position]
+                                                             };
 
-                                                             await WebAPIContacter.PostUpdatedPhoto(updatedPhoto);
-                                                         }
-                                                         else
-                                                         {
-                                                             Photo updatedPhoto = new Photo()
-                                                                 {
-                                                                     WebGuid = this.myWebGuid,
-                                                                     Order = this.photoNumber,
-                                                                     Url = this.facebookPicturesPhoto[args.Position],
-                                                                     UrlIcon = null
-                                                                 };
-
-                                                             await WebAPIContacter.PostUpdatedPhoto(updatedPhoto);
-                                                         }
+                                                         posted = await WebAPIContacter.PostUpdatedPhoto(updatedPhoto);
                                                      }
-                                                     catch (Exception)
+                                                     else
                                                      {
-                                                         // A failed upload (e.g. no network) keeps the grid open to try again.
+                                                         Photo updatedPhoto = new Photo()
+                                                             {
+                                                                 WebGuid = this.myWebGuid,
+                                                                 Order = this.photoNumber,
+                                                                 Url = this.facebookPicturesPhoto[args.Position],
+                                                                 UrlIcon = null
+                                                             };
+
+                                                         posted = await WebAPIContacter.PostUpdatedPhoto(updatedPhoto);
+                                                     }
+                                                     // A failed upload (e.g. no network) keeps the grid open to try again.
+                                                     if (!posted)
+                                                     {
                                                          Toast.MakeText(this, "Photo not updated, please try again.", ToastLength.Long).Show();
                                                          return;
                                                      }
