@@ -44,7 +44,6 @@ namespace Albelio.Buddy.Droid.Phone.UI
         {
             try
             {
-                var activity = this.ApplicationContext;
                 var action = intent.Action;
 
                 // Only the C2DM REGISTRATION and RECEIVE actions reach a handler; any other action

@@ -89,8 +89,8 @@ namespace Albelio.Buddy.Droid.Phone.UI
             EditText editCaptcha = FindViewById<EditText>(Resource.Id.editCaptcha);
             editCaptcha.FocusChange += (senderCaptcha, argsCaptcha) => { HideKeyboard(editTextLast); };
 
-            this.dateDisplay = (TextView)FindViewById<TextView>(Resource.Id.dateDisplay);
-            Button pickDate = (Button)FindViewById<Button>(Resource.Id.pickDate);
+            this.dateDisplay = FindViewById<TextView>(Resource.Id.dateDisplay);
+            Button pickDate = FindViewById<Button>(Resource.Id.pickDate);
             pickDate.Click += delegate { ShowDialog(DATE_DIALOG_ID); };
 
             this.user = new User();
@@ -166,7 +166,7 @@ namespace Albelio.Buddy.Droid.Phone.UI
             Button submitButton = FindViewById<Button>(Resource.Id.submitButton);
             // The button height scales with the margin computed from the screen metrics, at 15
             // times that margin.
-            submitButton.LayoutParameters.Height = MasterPhoneSettings.GetMargin(displayMetrics) * 15;
+            submitButton.LayoutParameters.Height = MasterPhoneSettings.GetMargin(displayMetrics) * MasterPhoneSettings.BUTTON_HEIGHT_MULTIPLIER;
 
             submitButton.Click += async (sender, args) =>
             {
@@ -300,9 +300,8 @@ namespace Albelio.Buddy.Droid.Phone.UI
             switch (requestCode)
             {
                 case 1:
-                    // A result code of -1 is Result.Ok. A cancelled picker or a missing Intent
-                    // leaves slot 1 unchanged.
-                    if (requestCode == 1 && (int)resultCode == -1 && data != null)
+                    // A cancelled picker or a missing Intent leaves slot 1 unchanged.
+                    if (requestCode == 1 && resultCode == Result.Ok && data != null)
                     {
                         Android.Net.Uri docUri1 = data.Data;
 
@@ -333,7 +332,7 @@ namespace Albelio.Buddy.Droid.Phone.UI
                         user.PhotoIconData = AndroidCommon.BitmapToByteArray(recycleBitmapsHolder[0], 80, 6f);
                         if (user.PhotoIconData != null)
                         {
-                            user.PhotoIconUrl = "icon.jpg";
+                            user.PhotoIconUrl = Constants.ProfileIconPath;
                         }
 
                         // Slots are filled in order. A slot's view and button appear only after
@@ -343,7 +342,7 @@ namespace Albelio.Buddy.Droid.Phone.UI
                     }
                     break;
                 case 2:
-                    if (requestCode == 2 && (int)resultCode == -1 && data != null)
+                    if (requestCode == 2 && resultCode == Result.Ok && data != null)
                     {
                         Android.Net.Uri docUri2 = data.Data;
 
@@ -368,7 +367,7 @@ namespace Albelio.Buddy.Droid.Phone.UI
                     }
                     break;
                 case 3:
-                    if (requestCode == 3 && (int)resultCode == -1 && data != null)
+                    if (requestCode == 3 && resultCode == Result.Ok && data != null)
                     {
                         Android.Net.Uri docUri3 = data.Data;
 
@@ -392,7 +391,7 @@ namespace Albelio.Buddy.Droid.Phone.UI
                     }
                     break;
                 case 4:
-                    if (requestCode == 4 && (int)resultCode == -1 && data != null)
+                    if (requestCode == 4 && resultCode == Result.Ok && data != null)
                     {
                         Android.Net.Uri docUri4 = data.Data;
 
@@ -417,7 +416,7 @@ namespace Albelio.Buddy.Droid.Phone.UI
                     }
                     break;
                 case 5:
-                    if (requestCode == 5 && (int)resultCode == -1 && data != null)
+                    if (requestCode == 5 && resultCode == Result.Ok && data != null)
                     {
                         Android.Net.Uri docUri5 = data.Data;
 

@@ -199,7 +199,7 @@ namespace Albelio.Buddy.Droid.Phone.UI
 
 			// The button height is fifteen times the display-based margin; for example, a margin
 			// of 8 px gives 120 px.
-			submitButton.LayoutParameters.Height = Settings.MasterPhoneSettings.GetMargin(dm)*15;
+			submitButton.LayoutParameters.Height = Settings.MasterPhoneSettings.GetMargin(dm) * Settings.MasterPhoneSettings.BUTTON_HEIGHT_MULTIPLIER;
 
 			submitButton.Click += async delegate(object sender, EventArgs args) {
 				HideKeyboard (editTextPassword);
@@ -300,8 +300,8 @@ namespace Albelio.Buddy.Droid.Phone.UI
 			// A null or empty state leaves the spinner on its default entry, and that entry's
 			// ItemSelected then sets this.state.
 			if (!string.IsNullOrEmpty (this.state)) {
-				int postion = adapter.GetPosition(this.state);
-				spinner.SetSelection(postion);
+				int position = adapter.GetPosition(this.state);
+				spinner.SetSelection(position);
 			}
 			editTextZip.Text = user.Zip.ToString();
 			editTextBlurb.Text = user.About;
@@ -316,9 +316,8 @@ namespace Albelio.Buddy.Droid.Phone.UI
 			for (int i = 0; i < photoImageViews.Length; i++) {
 				if (user.Photos.ContainsKey (i)) {
 					var bitmap = await AndroidCommon.GetImageFromUrlAsync (user.Photos [i]);
-					Bitmap recycleBitmap = bitmap;
-					recycleBitmapsHolder [i] = recycleBitmap;
-					photoImageViews [i].SetImageBitmap (recycleBitmap);
+					recycleBitmapsHolder [i] = bitmap;
+					photoImageViews [i].SetImageBitmap (bitmap);
 				}
 			}
 		}
@@ -353,9 +352,9 @@ namespace Albelio.Buddy.Droid.Phone.UI
 				if(user.Photos.ContainsKey(requestCode)){
 					// The photo name is built from the slot number, so slot 2 is always named
 					// "2.jpg", and the new bytes replace any earlier ones for that slot.
-					user.Photos[requestCode] = requestCode + ".jpg";
+					user.Photos[requestCode] = requestCode + Constants.PhotoDefaultSaveType;
 				} else {
-					user.Photos.Add(requestCode, requestCode + ".jpg");
+					user.Photos.Add(requestCode, requestCode + Constants.PhotoDefaultSaveType);
 				}
 				if(user.PhotoDataDictionary.ContainsKey(requestCode)){
 					user.PhotoDataDictionary[requestCode] = bytes;
@@ -367,7 +366,7 @@ namespace Albelio.Buddy.Droid.Phone.UI
 					// PhotoIconUrl keeps its previous value.
 					user.PhotoIconData = AndroidCommon.BitmapToByteArray (recycleBitmapsHolder [0], 80,6);
 					if (user.PhotoIconData != null) {
-						user.PhotoIconUrl = "icon.jpg";
+						user.PhotoIconUrl = Constants.ProfileIconPath;
 					}
 				}
 			}

@@ -63,7 +63,7 @@ namespace Albelio.Buddy.Droid.Phone.UI
             this.forgotButton = FindViewById<Button>(Resource.Id.ForgotPasswordButton);
             this.createButton = FindViewById<Button>(Resource.Id.CreateButton);
             
-            this.submitButton.LayoutParameters.Height = MasterPhoneSettings.GetMargin(displayMetrics) * 15;
+            this.submitButton.LayoutParameters.Height = MasterPhoneSettings.GetMargin(displayMetrics) * MasterPhoneSettings.BUTTON_HEIGHT_MULTIPLIER;
             this.submitButton.Click += ((sender, args) =>
             {
                 this.HideAllKeyboards();
@@ -91,7 +91,7 @@ namespace Albelio.Buddy.Droid.Phone.UI
                 this.submitButton.PerformClick();
             }
 
-            this.forgotButton.LayoutParameters.Height = MasterPhoneSettings.GetMargin(displayMetrics) * 15;
+            this.forgotButton.LayoutParameters.Height = MasterPhoneSettings.GetMargin(displayMetrics) * MasterPhoneSettings.BUTTON_HEIGHT_MULTIPLIER;
             this.forgotButton.Click += ((sender, args) =>
             {
                 this.HideAllKeyboards();
@@ -129,7 +129,7 @@ namespace Albelio.Buddy.Droid.Phone.UI
                 }
             });
 
-            this.createButton.LayoutParameters.Height = MasterPhoneSettings.GetMargin(displayMetrics) * 15;
+            this.createButton.LayoutParameters.Height = MasterPhoneSettings.GetMargin(displayMetrics) * MasterPhoneSettings.BUTTON_HEIGHT_MULTIPLIER;
             this.createButton.Click += ((sender, args) => 
             {
                 Intent intent = new Intent(this.ApplicationContext, typeof(FrienditCreateActivity));

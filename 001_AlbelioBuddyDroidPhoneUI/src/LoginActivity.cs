@@ -83,7 +83,7 @@ namespace Albelio.Buddy.Droid.Phone.UI
             facebookButton = FindViewById<Button>(Resource.Id.facebookBtn);
             // The height scales with the display margin: a margin of 8 pixels gives a 120-pixel
             // button.
-            facebookButton.LayoutParameters.Height = MasterPhoneSettings.GetMargin(metrics) * 15;
+            facebookButton.LayoutParameters.Height = MasterPhoneSettings.GetMargin(metrics) * MasterPhoneSettings.BUTTON_HEIGHT_MULTIPLIER;
             facebookButton.Click += delegate(object sender, EventArgs args)
             {
                 // start the open session flow
@@ -107,7 +107,7 @@ namespace Albelio.Buddy.Droid.Phone.UI
             };
 
             frienditButton = FindViewById<Button>(Resource.Id.frienditBtn);
-            frienditButton.LayoutParameters.Height = MasterPhoneSettings.GetMargin(metrics) * 15;
+            frienditButton.LayoutParameters.Height = MasterPhoneSettings.GetMargin(metrics) * MasterPhoneSettings.BUTTON_HEIGHT_MULTIPLIER;
             frienditButton.Click += (sender, args) =>
             {
                 Intent form = new Intent(this.ApplicationContext, typeof(FrienditLoginActivity));
@@ -287,10 +287,10 @@ namespace Albelio.Buddy.Droid.Phone.UI
                         bool foundProfilePictures = false;
 
                         Request.ExecuteGraphPathRequestAsync(Session.ActiveSession, string.Format("{0}/albums", user.Id),
-                            new RequestCallback(async (response2) =>
+                            new RequestCallback(async (albumsResponse) =>
                             {
                                 // A failed request has no albums: the login goes on with no photos.
-                                if (response2.Error != null)
+                                if (albumsResponse.Error != null)
                                 {
                                     await FinishLogin(buddyUser);
                                     return;
@@ -298,7 +298,7 @@ namespace Albelio.Buddy.Droid.Phone.UI
 
                                 // The album is matched by both its name "Profile Pictures" and its
                                 // type "profile".
-                                JSONArray albums = response2.GraphObject.InnerJSONObject.GetJSONArray("data");
+                                JSONArray albums = albumsResponse.GraphObject.InnerJSONObject.GetJSONArray("data");
                                 for (int i = 0; i < albums.Length(); i++)
                                 {
                                     JSONObject album = albums.GetJSONObject(i);
@@ -309,16 +309,16 @@ namespace Albelio.Buddy.Droid.Phone.UI
                                         foundProfilePictures = true;
 
                                         Request.ExecuteGraphPathRequestAsync(Session.ActiveSession, string.Format("{0}/photos", album.GetString("id")),
-                                            new RequestCallback(async (response3) =>
+                                            new RequestCallback(async (photosResponse) =>
                             {
                                 // A failed request has no photos: the login goes on without them.
-                                if (response3.Error != null)
+                                if (photosResponse.Error != null)
                                 {
                                     await FinishLogin(buddyUser);
                                     return;
                                 }
 
-                                JSONArray data = response3.GraphObject.InnerJSONObject.GetJSONArray("data");
+                                JSONArray data = photosResponse.GraphObject.InnerJSONObject.GetJSONArray("data");
 
                                 // At most five photos are taken. An album with 3 photos gives
                                 // count 3.

@@ -111,10 +111,10 @@ namespace Albelio.Buddy.Droid.Phone.UI
                            ref fixedLeftRightMargin);
 
             //MID LEFT BUTTON
-            var midRightButtonLayout = FindViewById<LinearLayout>(Resource.Id.midLeftButton);
+            var midLeftButtonLayout = FindViewById<LinearLayout>(Resource.Id.midLeftButton);
             // Row height is the button size plus 10, matching the 5 top and 5 bottom margins set
             // below.
-            midRightButtonLayout.SetMinimumHeight((buttonWidthHeight + 10));
+            midLeftButtonLayout.SetMinimumHeight((buttonWidthHeight + 10));
 
             // One params object is shared by all four mid-row buttons, so changing it changes
             // every one of them.

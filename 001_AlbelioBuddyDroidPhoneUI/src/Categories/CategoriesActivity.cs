@@ -55,7 +55,7 @@ namespace Albelio.Buddy.Droid.Phone.UI.Categories
             //Setting property
 
             //Deciding horizontal margin of images
-            int horizontalMargin = 2;
+            int buttonCount = 2;
             Android.Graphics.Color clrBlack = Android.Graphics.Color.Black;
             Android.Util.DisplayMetrics metrics = Resources.DisplayMetrics;
 
@@ -88,9 +88,9 @@ namespace Albelio.Buddy.Droid.Phone.UI.Categories
             // Example: width 720, icon 96 gives 720 - 2*96 = 528, then 528 / 4 = 132 px per side.
             // If the icons overflow the width, the value stays zero or negative and is used
             // unchanged.
-            int buttonMargin = metrics.WidthPixels - (horizontalMargin * navBarImageSize);
+            int buttonMargin = metrics.WidthPixels - (buttonCount * navBarImageSize);
             if (buttonMargin > 0)
-                buttonMargin = buttonMargin / (horizontalMargin * 2);
+                buttonMargin = buttonMargin / (buttonCount * 2);
             //Setting layout propert for horizontal margin
             LinearLayout lytContent = FindViewById<LinearLayout>(Resource.Id.lytContent);
             // Keeps the content row 10 px taller than the icons, so their 5 px top and bottom

@@ -67,18 +67,18 @@ namespace Albelio.Buddy.Droid.Phone.UI.Categories
 			// dialog icons, so the steps below depend on this call running first.
 			NavigationBarCommon.LoadNavigationBar (this, myWebGuid, adFree, out navigationBarHeight);
 
-			var transparentness = Android.Graphics.Color.Black;
+			var defaultColorBack = Android.Graphics.Color.Black;
 
 			var displaymetrics = Resources.DisplayMetrics;
 
-			int divideNumber = 2;
+			int buttonCount = 2;
 			// Leftover width after two buttons, split into a left and a right margin for each.
 			// Example: 1080 px wide with 120 px buttons gives 840, then 840 / 4 = 210 on each
 			// side. A zero or negative leftover is used as it is.
-			var leftMargin = (displaymetrics.WidthPixels - (divideNumber * navigationBarHeight)) ;
+			var leftMargin = (displaymetrics.WidthPixels - (buttonCount * navigationBarHeight)) ;
 
 			if (leftMargin > 0) {
-				leftMargin = leftMargin / (divideNumber * 2);
+				leftMargin = leftMargin / (buttonCount * 2);
 			}
 
 			var padding = FindViewById<LinearLayout>(Resource.Id.padding);
@@ -94,7 +94,7 @@ namespace Albelio.Buddy.Droid.Phone.UI.Categories
 
 			var gallery = FindViewById<ImageButton> (Resource.Id.GalleryButton);
 			gallery.SetImageDrawable(AndroidCommon.ResizeAndTint (Resource.Drawable.gallery, ApplicationContext, Color.Gray, navigationBarHeight, navigationBarHeight, false));
-			gallery.SetBackgroundColor (transparentness);
+			gallery.SetBackgroundColor (defaultColorBack);
 			gallery.LayoutParameters = lp;
 			gallery.Click += delegate {
 				var tutorial = TutorialHelper.CurrentTutorial;
@@ -123,7 +123,7 @@ namespace Albelio.Buddy.Droid.Phone.UI.Categories
 
 			var facebook = FindViewById<ImageButton> (Resource.Id.FacebookButton);
 			facebook.SetImageDrawable(AndroidCommon.ResizeAndTint (Resource.Drawable.facebook, ApplicationContext, Color.Gray, navigationBarHeight, navigationBarHeight, false));
-			facebook.SetBackgroundColor (transparentness);
+			facebook.SetBackgroundColor (defaultColorBack);
 			facebook.LayoutParameters = lp;
 			facebook.Click += delegate {
 				var tutorial = TutorialHelper.CurrentTutorial;

@@ -84,7 +84,7 @@ namespace Albelio.Buddy.Droid.Phone.UI.Categories
             NavigationBarCommon.LoadNavigationBar(this, myWebGuid, adFree, out navigationBarHeight); // Along with stock navbar, also load in tabs
 
             Color customNavBarColor = Color.Black;
-            DisplayMetrics resources = Resources.DisplayMetrics;
+            DisplayMetrics displayMetrics = Resources.DisplayMetrics;
             Tutorial tutorial = TutorialHelper.CurrentTutorial;
 
             // The tutorial dialog keeps appearing on each visit until OK is pressed, because only
@@ -110,17 +110,17 @@ namespace Albelio.Buddy.Droid.Phone.UI.Categories
 
             }
 
-            int buttonSpacing = 2;
+            int buttonCount = 2;
             // Space left after two square buttons of navigationBarHeight each. For example, a
-            // width of 1080 and a height of 120 gives 1080 - 240 = 840, and line 118 turns that
-            // into 840 / 4 = 210 px of margin on each side of each button.
-            int spacingBetweenButtons = resources.WidthPixels - (buttonSpacing * navigationBarHeight);
+            // width of 1080 and a height of 120 gives 1080 - 240 = 840, and the division below turns
+            // that into 840 / 4 = 210 px of margin on each side of each button.
+            int spacingBetweenButtons = displayMetrics.WidthPixels - (buttonCount * navigationBarHeight);
 
             // Only a positive remainder is divided. Otherwise the raw value, zero or negative, is
             // used as the margin.
             if (spacingBetweenButtons > 0)
             {
-                spacingBetweenButtons /= buttonSpacing * 2;
+                spacingBetweenButtons /= buttonCount * 2;
             }
 
             LinearLayout linearLayout = FindViewById<LinearLayout>(Resource.Id.llCategoryIcons);

@@ -45,9 +45,9 @@ namespace Albelio.Buddy.Droid.Phone.UI.Matches {
             // The map fragment is added in code, so the map is only reached through OnCreatedEvent
             // once the fragment's view exists.
             EventsSupportMapFragment supportMapFragment = new EventsSupportMapFragment();
-            var xfragmentTransaction = SupportFragmentManager.BeginTransaction();
-            xfragmentTransaction.Add( Resource.Id.Gps, supportMapFragment );
-            xfragmentTransaction.Commit();
+            var fragmentTransaction = SupportFragmentManager.BeginTransaction();
+            fragmentTransaction.Add( Resource.Id.Gps, supportMapFragment );
+            fragmentTransaction.Commit();
 
             // Both web calls are awaited inside this handler, so the markers and camera move
             // appear after OnCreate has already returned.
@@ -111,9 +111,9 @@ namespace Albelio.Buddy.Droid.Phone.UI.Matches {
             int navigationBarHeight = 0;
             NavigationBarCommon.LoadNavigationBar( this, myWebGuid, adFree, out navigationBarHeight );
 
-            var adView = FindViewById<LinearLayout>( Resource.Id.noDataView );
+            var noDataView = FindViewById<LinearLayout>( Resource.Id.noDataView );
             // This screen never shows the no-data panel, even when no friends are returned.
-            adView.Visibility = ViewStates.Gone;
+            noDataView.Visibility = ViewStates.Gone;
         }
 
         protected override void OnPause() {

@@ -85,8 +85,8 @@ namespace Albelio.Buddy.Droid.Phone.UI.Matches {
                 builder.Show();
             }
 
-            var adView = FindViewById<LinearLayout>( Resource.Id.noDataView );
-            adView.Visibility = ViewStates.Gone;
+            var noDataView = FindViewById<LinearLayout>( Resource.Id.noDataView );
+            noDataView.Visibility = ViewStates.Gone;
             listView = FindViewById<ListView>( Resource.Id.listView );
             // A fully transparent cache colour hint keeps the list background from flashing a
             // solid colour while scrolling.

@@ -95,13 +95,13 @@ namespace Albelio.Buddy.Droid.Phone.UI.Messages
 			var defaultColorBack = Color.Black;
 
 			var metrics = this.Resources.DisplayMetrics;
-			var padding = 1;
-			// padding is 1, so this is screen width minus one icon width, halved into the left and
+			var buttonCount = 1;
+			// buttonCount is 1, so this is screen width minus one icon width, halved into the left and
 			// right margins. Example: 1080 px wide with a 200 px icon gives 440 px on each side.
-			var spacing = metrics.WidthPixels - (padding * navigationBarHeight);
+			var spacing = metrics.WidthPixels - (buttonCount * navigationBarHeight);
 			if (spacing > 0)
 			{
-				spacing = spacing / (padding * 2);
+				spacing = spacing / (buttonCount * 2);
 			}
 
 			var navigationBar = FindViewById<LinearLayout>(Resource.Id.linearLayoutNavigationBar);
@@ -232,7 +232,7 @@ namespace Albelio.Buddy.Droid.Phone.UI.Messages
 
 		private void HideKeyboard(EditText editText)
 		{
-			var inputMethodManager = (InputMethodManager)this.GetSystemService("input_method");
+			var inputMethodManager = (InputMethodManager)this.GetSystemService(InputMethodService);
 			inputMethodManager.HideSoftInputFromWindow(editText.WindowToken, 0);
 		}
 

@@ -228,38 +228,38 @@ namespace Albelio.Buddy.Droid.Phone.UI.Prospect
             {
                 Session session = Session.ActiveSession;
                 String graphPath = user.Id.ToString() + "/albums";
-                var callback2 = new Action<Response>(response2 =>
+                var albumsCallback = new Action<Response>(albumsResponse =>
                     {
                         // A failed request (network error, expired token) leaves the grid as it is.
-                        if (response2.Error != null)
+                        if (albumsResponse.Error != null)
                         {
                             return;
                         }
-                        var data1 = response2.GraphObject.InnerJSONObject.GetJSONArray("data");
+                        var albums = albumsResponse.GraphObject.InnerJSONObject.GetJSONArray("data");
 
-                        for (int i = 0; i < data1.Length(); i++)
+                        for (int i = 0; i < albums.Length(); i++)
                         {
-                            var currentObject2 = data1.GetJSONObject(i);
+                            var album = albums.GetJSONObject(i);
 
                             // Only an album that has both the name "Profile Pictures" and the type
                             // "profile" is read.
-                            if (currentObject2.GetString("name") == "Profile Pictures" && currentObject2.GetString("type") == "profile")
+                            if (album.GetString("name") == "Profile Pictures" && album.GetString("type") == "profile")
                             {
-                                Session session1 = Session.ActiveSession;
-                                String graphPath1 = currentObject2.GetString("id") + "/photos";
+                                Session photosSession = Session.ActiveSession;
+                                String photosGraphPath = album.GetString("id") + "/photos";
 
-                                var callback3 = new Action<Response>(response3 =>
+                                var photosCallback = new Action<Response>(photosResponse =>
                                     {
-                                        if (response3.Error != null)
+                                        if (photosResponse.Error != null)
                                         {
                                             return;
                                         }
-                                        var data2 = response3.GraphObject.InnerJSONObject.GetJSONArray("data");
+                                        var photos = photosResponse.GraphObject.InnerJSONObject.GetJSONArray("data");
 
-                                        for (int i2 = 0; i2 < data2.Length(); i2++)
+                                        for (int j = 0; j < photos.Length(); j++)
                                         {
-                                            var currentObject3 = data2.GetJSONObject(i2);
-                                            var images = currentObject3.GetJSONArray("images");
+                                            var photo = photos.GetJSONObject(j);
+                                            var images = photo.GetJSONArray("images");
                                             var iconImageUrl = String.Empty;
                                             // Starting at int.MaxValue means the first image
                                             // always becomes the icon candidate.
@@ -270,14 +270,14 @@ namespace Albelio.Buddy.Droid.Phone.UI.Prospect
                                             // 320 that is the 480 entry. If none is narrower,
                                             // the photo is skipped, icon included, so both lists
                                             // keep the same positions.
-                                            for (int j2 = 0; j2 < images.Length(); j2++)
+                                            for (int k = 0; k < images.Length(); k++)
                                             {
 
-                                                var width = images.GetJSONObject(j2).GetInt("width");
+                                                var width = images.GetJSONObject(k).GetInt("width");
 
                                                 if (width < 600)
                                                 {
-                                                    this.facebookPicturesPhoto.Add(images.GetJSONObject(j2).GetString("source"));
+                                                    this.facebookPicturesPhoto.Add(images.GetJSONObject(k).GetString("source"));
                                                     break;
                                                 }
                                             }
@@ -290,14 +290,14 @@ namespace Albelio.Buddy.Droid.Phone.UI.Prospect
                                             // 960, 480, 130 the 130 entry is picked. On equal
                                             // widths the earlier one stays, because the comparison
                                             // is strict.
-                                            for (int j = 0; j < images.Length(); j++)
+                                            for (int k = 0; k < images.Length(); k++)
                                             {
-                                                var width = images.GetJSONObject(j).GetInt("width");
+                                                var width = images.GetJSONObject(k).GetInt("width");
 
                                                 if (width < iconWidth)
                                                 {
                                                     iconWidth = width;
-                                                    iconImageUrl = images.GetJSONObject(j).GetString("source");
+                                                    iconImageUrl = images.GetJSONObject(k).GetString("source");
                                                 }
                                             }
 
@@ -309,12 +309,12 @@ namespace Albelio.Buddy.Droid.Phone.UI.Prospect
                                         }
                                     });
 
-                                Request.ExecuteGraphPathRequestAsync(session1, graphPath1, new RequestCallback(callback3));
+                                Request.ExecuteGraphPathRequestAsync(photosSession, photosGraphPath, new RequestCallback(photosCallback));
                             }
                         }
                     });
 
-                Request.ExecuteGraphPathRequestAsync(session, graphPath, new RequestCallback(callback2));
+                Request.ExecuteGraphPathRequestAsync(session, graphPath, new RequestCallback(albumsCallback));
             }
         }
     }

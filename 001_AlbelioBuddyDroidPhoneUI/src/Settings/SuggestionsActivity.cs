@@ -64,11 +64,11 @@ namespace Albelio.Buddy.Droid.Phone.UI.Settings
 			
 			head.Text = "Suggestions";
 
-            var cornerColor = 0;
+            var navigationBarHeight = 0;
 
             // adFree is passed on so the navigation bar follows the same purchase state as the
             // banner above.
-            NavigationBarCommon.LoadNavigationBar(this, myWebGuid, adFree, out cornerColor);
+            NavigationBarCommon.LoadNavigationBar(this, myWebGuid, adFree, out navigationBarHeight);
 			
 			var webView = FindViewById<WebView> (Resource.Id.webview);
 						
